@@ -1,0 +1,166 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+
+namespace SimpleJSON
+{
+	/// <summary>
+	/// Keyed object node backed by a Dictionary. Each key holds one node, and writing an existing
+	/// key replaces it.
+	/// </summary>
+	public class JSONClass : JSONNode, IEnumerable
+	{
+		private Dictionary<string, JSONNode> m_Dict = new Dictionary<string, JSONNode>();
+		public JSONClass()
+		{
+		}
+		public override JSONNode this[string aKey]
+		{
+			get
+			{
+				if (m_Dict.ContainsKey(aKey))
+					return m_Dict[aKey];
+				else
+					return new JSONLazyCreator(this, aKey);
+			}
+			set
+			{
+				if (m_Dict.ContainsKey(aKey))
+					m_Dict[aKey] = value;
+				else
+					m_Dict.Add(aKey, value);
+			}
+		}
+		/// <summary>
+		/// Positions follow dictionary enumeration order, and each access walks it. Out of range
+		/// gives null here, unlike the string indexer.
+		/// </summary>
+		public override JSONNode this[int aIndex]
+		{
+			get
+			{
+				if (aIndex < 0 || aIndex >= m_Dict.Count)
+					return null;
+				return m_Dict.ElementAt(aIndex).Value;
+			}
+			set
+			{
+				if (aIndex < 0 || aIndex >= m_Dict.Count)
+					return;
+				string key = m_Dict.ElementAt(aIndex).Key;
+				m_Dict[key] = value;
+			}
+		}
+		public override int Count
+		{
+			get { return m_Dict.Count; }
+		}
+
+		public override void Add(string aKey, JSONNode aItem)
+		{
+			// A null or empty key is stored under a fresh GUID, so such adds never overwrite each
+			// other.
+			if (!string.IsNullOrEmpty(aKey))
+			{
+				if (m_Dict.ContainsKey(aKey))
+					m_Dict[aKey] = aItem;
+				else
+					m_Dict.Add(aKey, aItem);
+			}
+			else
+				m_Dict.Add(Guid.NewGuid().ToString(), aItem);
+		}
+
+		public override JSONNode Remove(string aKey)
+		{
+			if (!m_Dict.ContainsKey(aKey))
+				return null;
+			JSONNode tmp = m_Dict[aKey];
+			m_Dict.Remove(aKey);
+			return tmp;
+		}
+
+		public override JSONNode Remove(int aIndex)
+		{
+			if (aIndex < 0 || aIndex >= m_Dict.Count)
+				return null;
+			var item = m_Dict.ElementAt(aIndex);
+			m_Dict.Remove(item.Key);
+			return item.Value;
+		}
+
+		public override JSONNode Remove(JSONNode aNode)
+		{
+			try
+			{
+				// First throws when no value matches, and the catch turns that into a null return.
+				var item = m_Dict.Where(k => k.Value == aNode).First();
+				m_Dict.Remove(item.Key);
+				return aNode;
+			}
+			catch
+			{
+				return null;
+			}
+		}
+
+		public override IEnumerable<JSONNode> Childs
+		{
+			get
+			{
+				foreach (KeyValuePair<string, JSONNode> N in m_Dict)
+					yield return N.Value;
+			}
+		}
+
+		/// <summary>
+		/// Yields KeyValuePair entries, while Childs yields only the values.
+		/// </summary>
+		public new IEnumerator GetEnumerator()
+		{
+			foreach (KeyValuePair<string, JSONNode> N in m_Dict)
+				yield return N;
+		}
+
+		public override string ToString()
+		{
+			string tmp = "{";
+			foreach (KeyValuePair<string, JSONNode> N in m_Dict)
+			{
+				if (tmp.Length > 2)
+					tmp += ", ";
+				tmp += "\"" + JSONNode.Escape(N.Key) + "\":" + N.Value.ToString();
+			}
+			tmp += "}";
+			return tmp;
+		}
+
+		public override string ToString(string aPrefix)
+		{
+			string tmp = "{ ";
+			foreach (KeyValuePair<string, JSONNode> N in m_Dict)
+			{
+				if (tmp.Length > 3)
+					tmp += ", ";
+				tmp += "\n" + aPrefix + "   ";
+				tmp += "\"" + JSONNode.Escape(N.Key) + "\" : " + N.Value.ToString(aPrefix + "   ");
+			}
+			tmp += "\n" + aPrefix + "}";
+			return tmp;
+		}
+
+		public override void Serialize(System.IO.BinaryWriter aWriter)
+		{
+			// Layout: Class tag byte, Int32 count, then each key string followed by its value.
+			aWriter.Write((byte)JSONBinaryTag.Class);
+			aWriter.Write(m_Dict.Count);
+			foreach (string K in m_Dict.Keys)
+			{
+				aWriter.Write(K);
+				m_Dict[K].Serialize(aWriter);
+			}
+		}
+	}
+}
