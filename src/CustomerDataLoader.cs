@@ -27,6 +27,8 @@ public class CustomerDataLoader : MonoBehaviour {
 		// There are 100 slots, and each stays null until LoadCustomerDetails fills it.
 		// totalCustomerCount must not exceed 100.
 		GameplayConstants.allCustomers = new CustomerDataClass[100];
+		StartCoroutine (LoadCustomerDetails ());
+		StartCoroutine (LoadData ());
 	}
 
 	/// <summary>

@@ -621,7 +621,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 		// In Customer mode the lookup index is the 1-based customer ID minus one. In FreePlay the
 		// body ID is used as-is, with no subtraction. Any other mode falls back to index 0. The
 		// lookup below only matters for Arm, where gender picks the offset.
-		if (GameplayConstants.currentGameMode == GameModes.Customer) {
+		if (GameplayConstants.currentGameMode == GameModes.CustomerMode) {
 			cusIndex = GameplayConstants.currentCustomerID - 1;
 		}
 		else if (GameplayConstants.currentGameMode == GameModes.FreePlay) {

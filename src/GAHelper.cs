@@ -42,7 +42,7 @@ public class GAHelper
     /// <summary>
     /// The label and value are sent along with the category and action in one hit.
     /// </summary>
-    public static void LogEvent(string eventCategory, string eventAction, string eventLabel, long eventValue)
+    public static void LogEvent(string eventCategory, string eventAction, string eventLabel, long eventValue = 0)
     {
         GoogleAnalyticsV3.instance.LogEvent(new EventHitBuilder()
                                             .SetEventCategory(eventCategory)

@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Example;
 using Prime31;
 using System;
-using ContinuousLine;
 
 /// <summary>
 /// Results screen for one finished client. Start records the best stars, grants achievements, fills
@@ -32,7 +30,7 @@ public class GameOver : MonoBehaviour
 
 
   //youyo
-  public YoYocaching yoyoCache;
+  public YoyoImageCache yoyoCache;
   public RawImage yoyoImage;
   public GameObject streetEndPopup;
   public GameObject noStarsStreetEndPopup;
@@ -177,21 +175,21 @@ public class GameOver : MonoBehaviour
 
   //youyo
   private void StartYoyo(){
-    yoyoCache = GameObject.Find ("YoyoCache").GetComponent<YoYocaching> ();
+    yoyoCache = GameObject.Find ("YoyoCache").GetComponent<YoyoImageCache> ();
     // The promo image is shown only when the device is online and the cache reports an image is
     // loaded. Otherwise the RawImage is left as it is.
-    if(Application.internetReachability != NetworkReachability.NotReachable && YoYocaching.yoyoLoaded)
+    if(Application.internetReachability != NetworkReachability.NotReachable && YoyoImageCache.bUrlLoaded)
     {
-      yoyoCache.showYoYo(yoyoImage);
+      yoyoImage.texture = YoyoImageCache.wwwUrl.texture;
     }
   }
 
   public void YoyoTap(){
     // Tapping is ignored until a promo is loaded, so currentURL is not opened before the cache has
     // one.
-    if(YoYocaching.yoyoLoaded) {
-      Application.OpenURL(yoyoCache.currentURL);
-      GAHelper.LogEvent ("Promo Clicked" , "Image URL" , yoyoCache.currentImageURL);
+    if(YoyoImageCache.bUrlLoaded) {
+      Application.OpenURL(YoyoImageCache.clickUrl);
+      GAHelper.LogEvent ("Promo Clicked" , "Image URL" , YoyoImageCache.wwwUrl.url);
     }
   }
 

@@ -17,7 +17,7 @@ public class GameplayManager : MonoBehaviour
 	public TattooSaveStateManager saveStateManager;
 	public CustomerSaveData saveDataManager;
 
-	private YoYocaching yoyoCache;
+	private YoyoImageCache yoyoCache;
 	public RawImage yoyoImage;
 	private int custVal;
 
@@ -40,7 +40,7 @@ public class GameplayManager : MonoBehaviour
 
 		AdMaker.ToggleBanner (false);
 		
-		if (GameplayConstants.currentGameMode == GameModes.CUSTOMER) {
+		if (GameplayConstants.currentGameMode == GameModes.CustomerMode) {
 			// custVal is kept because CalculateScores later reads allCustomers[custVal] for the
 			// description type. Start must therefore run before scoring.
 			custVal = GameplayConstants.currentCustomerID - 1;
@@ -55,21 +55,21 @@ public class GameplayManager : MonoBehaviour
 	public void StartYoyo ()
 	{
 		// YoyoTap relies on yoyoCache, which is assigned here, so StartYoyo must run first.
-		yoyoCache = GameObject.Find ("YoyoCache").GetComponent<YoYocaching> ();
+		yoyoCache = GameObject.Find ("YoyoCache").GetComponent<YoyoImageCache> ();
 
-		// The banner is shown only when the network is reachable and YoYocaching reports it
+		// The banner is shown only when the network is reachable and YoyoImageCache reports it
 		// loaded. Otherwise yoyoImage is left as it is.
 		if (Application.internetReachability != NetworkReachability.NotReachable) {
-			if (YoYocaching.yoyoLoaded) {
-				yoyoCache.showYoYo (yoyoImage);
+			if (YoyoImageCache.bUrlLoaded) {
+				yoyoImage.texture = YoyoImageCache.wwwUrl.texture;
 			}
 		}
 	}
 
 	public void YoyoTap ()
 	{
-		if (YoYocaching.yoyoLoaded)
-			Application.OpenURL (yoyoCache.currentURL);
+		if (YoyoImageCache.bUrlLoaded)
+			Application.OpenURL (YoyoImageCache.clickUrl);
 	}
 
 	public void PlaceTattooWithTransforms (Texture tattooTexture, TattooCategories ctgry, int tatID, TattooTransforms t)

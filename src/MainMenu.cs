@@ -939,7 +939,7 @@ public class MainMenu : MonoBehaviour
 
 	public void AcceptCustomer()
 	{
-		GameplayConstants.currentGameMode = GameModes.Customers;
+		GameplayConstants.currentGameMode = GameModes.CustomerMode;
 		// Frees memory from the menu before the loading scene brings in gameplay assets.
 		System.GC.Collect();
 		ScenesManager.OpenScene(GameScenes.Loading);

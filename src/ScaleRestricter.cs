@@ -1,5 +1,4 @@
 using UnityEngine;
-using ContinuousLineDL;
 
 public class ScaleRestricter:MonoBehaviour 
 {

@@ -15,7 +15,7 @@ public class TutorialPlayer : MonoBehaviour
     void Start ()
     {
         isTutorialOpen = true;
-        if (GameplayConstants.currentGameMode == GameModes.Trainer)
+        if (GameplayConstants.currentGameMode == GameModes.CustomerMode)
         {
             ToggleScreen(1);
         }
@@ -32,7 +32,7 @@ public class TutorialPlayer : MonoBehaviour
 
     public void ToggleScreen (int id)
     {
-        if (GameplayConstants.currentGameMode == GameModes.Trainer)
+        if (GameplayConstants.currentGameMode == GameModes.CustomerMode)
         {
             // Trainer before the first tutorial is seen shows only ids 1-9, and id 10 ends the
             // tutorial instead; once seen, every id is shown.
@@ -65,7 +65,7 @@ public class TutorialPlayer : MonoBehaviour
     public void EndTutorial ()
     {
         isTutorialOpen = false;
-        if (GameplayConstants.currentGameMode == GameModes.Trainer)
+        if (GameplayConstants.currentGameMode == GameModes.CustomerMode)
         {
             GameConstants.isFirstTutorialSeen = true;
         }

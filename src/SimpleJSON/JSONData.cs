@@ -1,0 +1,63 @@
+using System;
+using System.Globalization;
+
+namespace SimpleJSON
+{
+	/// <summary>
+	/// Leaf node. Every value, numbers and booleans included, is kept as its text, and ToString
+	/// writes it as a quoted JSON string.
+	/// </summary>
+	public class JSONData : JSONNode
+	{
+		private string m_Data;
+
+		public JSONData(string aData)
+		{
+			m_Data = aData;
+		}
+
+		public JSONData(float aData)
+		{
+			m_Data = aData.ToString(CultureInfo.InvariantCulture);
+		}
+
+		public JSONData(double aData)
+		{
+			m_Data = aData.ToString(CultureInfo.InvariantCulture);
+		}
+
+		public JSONData(bool aData)
+		{
+			m_Data = aData ? "true" : "false";
+		}
+
+		public JSONData(int aData)
+		{
+			m_Data = aData.ToString(CultureInfo.InvariantCulture);
+		}
+
+		public override string Value
+		{
+			get { return m_Data; }
+		}
+
+		public override string ToString()
+		{
+			return "\"" + JSONNode.Escape(m_Data) + "\"";
+		}
+
+		public override string ToString(string aPrefix)
+		{
+			return "\"" + JSONNode.Escape(m_Data) + "\"";
+		}
+
+		/// <summary>
+		/// Layout: Value tag byte, then the text as a length-prefixed string.
+		/// </summary>
+		public override void Serialize(System.IO.BinaryWriter aWriter)
+		{
+			aWriter.Write((byte)JSONBinaryTag.Value);
+			aWriter.Write(m_Data ?? "");
+		}
+	}
+}
