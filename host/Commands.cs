@@ -78,9 +78,11 @@ public static class Commands
     public static void Show()
     {
         Console.WriteLine("scenes: " + string.Join(", ", Engine.LoadedScenes) + " (active: " + Engine.ActiveScene + ")");
-        foreach (var text in Engine.LiveComponents().OfType<Text>().Where(t => t.isActiveAndEnabled && t.text.Length > 0))
-            Console.WriteLine($"  {text.name}: {text.text}");
-        foreach (var popup in Engine.LiveObjects().Where(g => g.activeInHierarchy && (g.name.Contains("opup") || g.name.Contains("Card"))))
+        var texts = Engine.LiveComponents().OfType<Text>().Where(t => t.isActiveAndEnabled && t.text.Length > 0).ToList();
+        foreach (var text in texts.Take(40))
+            Console.WriteLine($"  {text.name}: {text.text.Replace("\n", " / ")}");
+        if (texts.Count > 40) Console.WriteLine($"  ... and {texts.Count - 40} more texts");
+        foreach (var popup in Engine.LiveObjects().Where(g => g.activeInHierarchy && g.GetComponent<Graphic>() == null && (g.name.Contains("opup") || g.name.Contains("Card"))))
             Console.WriteLine($"  [{popup.name} shown]");
     }
 }

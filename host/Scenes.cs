@@ -13,6 +13,7 @@ public static partial class Scenes
     {
         Engine.RegisterScene(Boot, BuildBoot);
         Engine.RegisterScene("Intro", BuildIntro);
+        RegisterMenu();
     }
 
     /// <summary>A new object holding the given components, under parent when one is given.</summary>

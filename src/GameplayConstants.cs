@@ -482,7 +482,7 @@ public class GameplayConstants : MonoBehaviour
 		set { PlayerPrefsX.SetBool("IsFreeplayTattooUnlock", value);}
 	}
 
-	public static bool isShowingLocationPermission = false;
+	public static bool isShowingLocationPermission = true;
 	/// <summary>
 	/// Indexed from 0. Customer mode uses currentCustomerID - 1 and freeplay uses
 	/// currentFreeplayBodyID directly, so the array must cover both ranges.

@@ -1,7 +1,10 @@
 // Test helper: starts the game as the host does (its scenes, its boot) in a fresh data folder and records what
 // it prints; commands are the host's own.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -24,12 +27,30 @@ public sealed class Play : IDisposable
         if (initJson != null) StartServer(initJson);
         DataFolder = dataFolder ?? Directory.CreateTempSubdirectory("tattoo-test").FullName;
         Engine.Reset();
+        FreshStatics();
         Application.persistentDataPath = DataFolder;
         Application.systemLanguage = language;
         Application.OpenedUrls.Clear();
         Scenes.RegisterAll();
         Commands.Start();
     }
+
+    /// <summary>Each test is a new launch: the game's static fields go back to their first values.</summary>
+    static Dictionary<FieldInfo, object> launchStatics;
+    static void FreshStatics()
+    {
+        var fields = typeof(GameplayConstants).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly);
+        if (launchStatics == null)
+        {
+            launchStatics = new Dictionary<FieldInfo, object>();
+            foreach (var f in fields) launchStatics[f] = Copy(f.GetValue(null));
+        }
+        foreach (var (f, v) in launchStatics) f.SetValue(null, Copy(v));
+    }
+    static object Copy(object v) => v is ICloneable c && !(v is string) ? c.Clone()
+        : v != null && v.GetType().IsGenericType && v is System.Collections.ICollection ? Activator.CreateInstance(v.GetType(), v) : v;
 
     public string DataFolder { get; }
     public string Output => output.ToString();

@@ -164,9 +164,18 @@ namespace UnityEngine
         {
             if (original is GameObject go && prefabs.TryGetValue(go, out var prefabName))
             {
-                var copy = prefabBuilders[prefabName]();
-                copy.name = prefabName + "(Clone)";
-                if (parent != null) copy.transform.SetParent(parent, false);
+                building = ActiveScene;
+                buildComponents = new List<Component>();
+                GameObject copy;
+                try
+                {
+                    copy = prefabBuilders[prefabName]();
+                    copy.name = prefabName + "(Clone)";
+                    if (parent != null) copy.transform.SetParent(parent, false);
+                    FillFields(buildComponents);
+                }
+                finally { building = null; }
+                foreach (var c in buildComponents) Awaken(c);
                 return copy;
             }
             if (original is Texture2D tex) return tex.Copy();

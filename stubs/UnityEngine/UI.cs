@@ -25,12 +25,13 @@ namespace UnityEngine.UI
 {
     using UnityEngine.Events;
 
+    [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : Behaviour
     {
         public Color color = Color.white;
         public bool raycastTarget = true;
         public Material material;
-        public RectTransform rectTransform => (RectTransform)gameObject.AddComponent<RectTransform>();
+        public RectTransform rectTransform => (RectTransform)transform;
     }
     public abstract class MaskableGraphic : Graphic { }
 
@@ -59,6 +60,7 @@ namespace UnityEngine.UI
         public Rect uvRect = new Rect(0, 0, 1, 1);
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class Selectable : Behaviour
     {
         public bool interactable = true;
