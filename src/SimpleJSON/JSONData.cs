@@ -1,6 +1,3 @@
-using System;
-using System.Globalization;
-
 namespace SimpleJSON
 {
 	/// <summary>
@@ -14,26 +11,6 @@ namespace SimpleJSON
 		public JSONData(string aData)
 		{
 			m_Data = aData;
-		}
-
-		public JSONData(float aData)
-		{
-			m_Data = aData.ToString(CultureInfo.InvariantCulture);
-		}
-
-		public JSONData(double aData)
-		{
-			m_Data = aData.ToString(CultureInfo.InvariantCulture);
-		}
-
-		public JSONData(bool aData)
-		{
-			m_Data = aData ? "true" : "false";
-		}
-
-		public JSONData(int aData)
-		{
-			m_Data = aData.ToString(CultureInfo.InvariantCulture);
 		}
 
 		public override string Value
