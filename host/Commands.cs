@@ -41,6 +41,7 @@ public static class Commands
                 break;
             case "wait": Engine.Run(F(parts[1])); break;
             case "load": SceneManager.LoadScene(parts[1]); Engine.Run(0.1f); break;
+            case "set": Set(parts[1], string.Join(" ", parts.Skip(2))); Engine.Run(0.1f); break;
             case "show": Show(); break;
             case "quit": return false;
             default: Console.WriteLine("unknown command: " + parts[0]); break;
@@ -61,6 +62,15 @@ public static class Commands
         if (method == null) { Console.WriteLine($"no {target} to tap"); return; }
         object[] values = arg == null ? null : new[] { Convert(arg, method.GetParameters()[0].ParameterType) };
         Engine.Guard(() => method.Invoke(method.IsStatic ? null : component, values));
+    }
+
+    /// <summary>Types into the named input field, or picks an entry (by index) of the named dropdown.</summary>
+    static void Set(string name, string value)
+    {
+        var go = GameObject.Find(name);
+        if (go?.GetComponent<InputField>() is InputField field) field.text = value;
+        else if (go?.GetComponent<Dropdown>() is Dropdown dropdown) dropdown.value = int.Parse(value);
+        else Console.WriteLine($"no input field or dropdown {name} on screen");
     }
 
     static object Convert(string arg, Type t)

@@ -13,6 +13,7 @@ public static partial class Scenes
     {
         Engine.RegisterScene(Boot, BuildBoot);
         Engine.RegisterScene("Intro", BuildIntro);
+        RegisterGameOver();
     }
 
     /// <summary>A new object holding the given components, under parent when one is given.</summary>
@@ -50,6 +51,7 @@ public static partial class Scenes
         Add<AdMaker>("AdMaker");
         Add<GooglePlus>("GooglePlus");
         Add<FetchInterstitialLinkData>("FetchInterstitialLinkData");
+        Add<YoyoImageCache>("YoyoCache");
     }
 
     static void BuildIntro()
