@@ -155,4 +155,18 @@ public class MenuTests
         }
         finally { EtceteraAndroid.PermissionGranted = true; }
     }
+
+    [Fact]
+    public void SettingsOpenOverTheMenuAndHoldTheBackKeyUntilClosed()
+    {
+        using var play = Menu();
+        GameplayConstants.allCustomerStars = Enumerable.Repeat(5, 100).ToArray();
+        play.Do("tap MainMenu.ForwardStory", "tap TutorialPlayer.EndTutorial", "tap MainMenu.FreePlayMode", "tap TutorialPlayer.EndTutorial",
+            "tap MainMenu.FreePlayChooseCategory 1", "tap MainMenu.SettingsScreen");
+        Assert.Contains("Settings", Engine.LoadedScenes);
+        play.Do("key Escape");
+        Assert.False(Settings.isSettingsOpen);
+        Assert.DoesNotContain("Settings", Engine.LoadedScenes);
+        Assert.Equal(MainMenuSubScreensEnum.FreePlayAnimals, MainMenu.currentMainMenuScreen);
+    }
 }
