@@ -25,7 +25,6 @@ public class TattooManager : MonoBehaviour
 	/// </summary>
 	public void SetTattoo (TattooCategories ctgry, int tatID, TattooTransforms t, Texture tattooTexture)
 	{
-		tattooPlaneStatic = tattooPlane;
 		Tattoo placed = new Tattoo (tattooTexture, ctgry, tatID);
 		placed.SetTattooTransform (t);
 		GameplayConstants.currentTattoo = placed;
