@@ -92,6 +92,8 @@ public static class Commands
         foreach (var text in texts.Take(40))
             Console.WriteLine($"  {text.name}: {text.text.Replace("\n", " / ")}");
         if (texts.Count > 40) Console.WriteLine($"  ... and {texts.Count - 40} more texts");
+        foreach (var r in Engine.LiveComponents().OfType<Renderer>().Where(r => r.gameObject.activeInHierarchy && r.material.mainTexture != null))
+            Console.WriteLine($"  {r.name} shows {r.material.mainTexture.name}");
         foreach (var popup in Engine.LiveObjects().Where(g => g.activeInHierarchy && g.GetComponent<Graphic>() == null && (g.name.Contains("opup") || g.name.Contains("Card"))))
             Console.WriteLine($"  [{popup.name} shown]");
     }

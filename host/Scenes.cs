@@ -15,6 +15,7 @@ public static partial class Scenes
         Engine.RegisterScene("Intro", BuildIntro);
         RegisterMenu();
         RegisterGameOver();
+        RegisterSelection();
     }
 
     /// <summary>A new object holding the given components, under parent when one is given.</summary>
