@@ -115,6 +115,5 @@ public class SelectionTests
         play.Do("load Loading", "wait 0.5");
         Assert.Contains("scene 'Gameplay'", play.Output);
         Assert.Equal("Heart02", GameplayConstants.currentTattoo.GetImage().name);
-        GameplayConstants.currentGameMode = GameModes.CustomerMode;
     }
 }
