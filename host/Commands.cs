@@ -1,6 +1,7 @@
 // The host's commands: each acts as the player would (a button wired in the scene, the back key, a touch)
 // and then runs frames, so the game answers before the next command.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -43,11 +44,20 @@ public static class Commands
             case "load": SceneManager.LoadScene(parts[1]); Engine.Run(0.1f); break;
             case "set": Set(parts[1], string.Join(" ", parts.Skip(2))); Engine.Run(0.1f); break;
             case "show": Show(); break;
+            case "push": Push(parts); Engine.Run(0.1f); break;
             case "quit": return false;
             default: Console.WriteLine("unknown command: " + parts[0]); break;
         }
         return !Engine.QuitRequested;
     }
+
+    /// <summary>A push notification arrives: push BADGE OPEN_URL MESSAGE...</summary>
+    static void Push(string[] parts) => Engine.Guard(() =>
+    {
+        Prime31.GoogleCloudMessaging.Deliver(new Dictionary<string, object>
+            { { "badge", parts[1] }, { "open_url", parts[2] }, { "message", string.Join(" ", parts.Skip(3)) } });
+        return null;
+    });
 
     static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 

@@ -16,6 +16,7 @@ public static partial class Scenes
         RegisterMenu();
         RegisterGameOver();
         RegisterSelection();
+        RegisterServices();
     }
 
     /// <summary>A new object holding the given components, under parent when one is given.</summary>
@@ -53,6 +54,8 @@ public static partial class Scenes
         Add<AdMaker>("AdMaker");
         Add<GooglePlus>("GooglePlus");
         Add<FetchInterstitialLinkData>("FetchInterstitialLinkData");
+        // DeviceSize keeps this object across scenes, so push keeps listening
+        Obj("Services", null, typeof(DeviceSize), typeof(PNS), typeof(IOSPNS), typeof(LocalNotificationManager));
         Add<YoyoImageCache>("YoyoCache");
     }
 
