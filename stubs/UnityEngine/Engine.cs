@@ -45,7 +45,9 @@ namespace UnityEngine
         /// <summary>Forgets every object, scene, routine and input; used between tests.</summary>
         public static void Reset()
         {
-            foreach (var go in objects.ToList()) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
+            // as when the player quits: every live script gets OnDisable and OnDestroy
+            foreach (var c in objects.ToList().SelectMany(o => o.components).ToList()) DestroyComponent(c);
+            foreach (var go in objects) go.destroyed = true;
             objects.Clear(); awoken.Clear(); started.Clear(); enabledCalled.Clear(); routines.Clear(); invocations.Clear();
             pendingDestroys.Clear(); sceneOps.Clear(); LoadedScenes.Clear(); prefabs.Clear(); Errors.Clear();
             ActiveScene = null; building = null; QuitRequested = false; FrameCount = 0;
@@ -260,7 +262,8 @@ namespace UnityEngine
             finally { building = null; }
             foreach (var c in built) if (!prefabs.ContainsKey(c.gameObject.transform.root.gameObject)) Awaken(c);
             int index = sceneBuilders.Keys.ToList().IndexOf(name);
-            foreach (var c in LiveComponents().OfType<MonoBehaviour>().ToList())
+            // Unity sends OnLevelWasLoaded for the scenes loaded after the first one
+            if (FrameCount > 0) foreach (var c in LiveComponents().OfType<MonoBehaviour>().ToList())
             {
                 var m = Method(c.GetType(), "OnLevelWasLoaded", typeof(int));
                 if (m == null || c.destroyed || !awoken.Contains(c)) continue;
