@@ -285,7 +285,7 @@ namespace UnityEngine
                 for (var t = c.GetType(); t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
                     foreach (var f in t.GetFields(AnyInstance | BindingFlags.DeclaredOnly))
                     {
-                        if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                        if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
                         var ft = f.FieldType;
                         if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
                         {
@@ -485,7 +485,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void StopAllCoroutines(MonoBehaviour owner) => StopCoroutine(owner, null as object ?? owner) ;
+        internal static void StopAllCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
         static bool Ready(Routine r, bool endOfFrame)
         {
@@ -536,8 +536,6 @@ namespace UnityEngine
                 return;
             }
         }
-
-        static void StopAllCoroutinesOf(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
         internal static void Invoke(MonoBehaviour owner, string method, float delay, float repeat) =>
             invocations.Add(new Invocation { owner = owner, method = method, at = Time.time + delay, repeat = repeat });
