@@ -285,7 +285,7 @@ namespace UnityEngine
                 for (var t = c.GetType(); t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
                     foreach (var f in t.GetFields(AnyInstance | BindingFlags.DeclaredOnly))
                     {
-                        if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                        if (f.IsInitOnly || f.GetCustomAttribute<NonSerializedAttribute>() != null || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
                         var ft = f.FieldType;
                         if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
                         {
