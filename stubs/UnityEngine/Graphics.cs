@@ -1,7 +1,8 @@
 // Stand-in for Unity's rendering, physics, audio and animation types. Textures hold real pixels (PNG through
 // StbImageSharp/StbImageWriteSharp); nothing is drawn or heard: sounds and animations print one line.
 // The camera maps a screen point to the same world point; a collider covers `size` screen pixels around its
-// transform's position, and a ray hits the topmost active one under the point.
+// transform's position, and a ray hits the nearest active one ahead of its start (larger z) under the point,
+// the topmost when level; a camera ray starts in front of everything.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -165,7 +166,7 @@ namespace UnityEngine
         public bool orthographic = true;
         public Color backgroundColor;
         public static Camera main => Engine.LiveObjects().Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
-        public Ray ScreenPointToRay(Vector3 p) => new Ray(p, Vector3.forward);
+        public Ray ScreenPointToRay(Vector3 p) => new Ray(new Vector3(p.x, p.y, float.NegativeInfinity), Vector3.forward);
         public Vector3 ScreenToWorldPoint(Vector3 p) => p;
         public Vector3 WorldToScreenPoint(Vector3 p) => p;
         public float aspect => (float)Screen.width / Screen.height;
@@ -196,7 +197,8 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
         {
             var under = Engine.LiveComponents().OfType<Collider>()
-                .Where(c => c.enabled && c.gameObject.activeInHierarchy && c.ScreenRect.Contains(ray.origin)).LastOrDefault();
+                .Where(c => c.enabled && c.gameObject.activeInHierarchy && c.ScreenRect.Contains(ray.origin) && c.transform.position.z > ray.origin.z)
+                .OrderByDescending(c => c.transform.position.z).LastOrDefault();
             hit = default;
             if (under == null) return false;
             var r = under.ScreenRect;
