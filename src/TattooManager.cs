@@ -21,12 +21,13 @@ public class TattooManager : MonoBehaviour
 	/// <summary>
 	/// The texture goes on the plane's material, and the transforms give its offset, tiling and
 	/// rotation (Tattoo.SetTattooTransform). The tattoo made here is the one on the plane from now on,
-	/// so it becomes GameplayConstants.currentTattoo.
+	/// so it becomes GameplayConstants.currentTattoo, and the tattoo counts as placed (the pen shows).
 	/// </summary>
 	public void SetTattoo (TattooCategories ctgry, int tatID, TattooTransforms t, Texture tattooTexture)
 	{
 		Tattoo placed = new Tattoo (tattooTexture, ctgry, tatID);
 		placed.SetTattooTransform (t);
 		GameplayConstants.currentTattoo = placed;
+		GameplayConstants.isTattooPlaced = true;
 	}
 }
