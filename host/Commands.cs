@@ -90,7 +90,8 @@ public static class Commands
         if (t == typeof(bool)) return bool.Parse(arg);
         if (t == typeof(string)) return arg;
         if (t.IsEnum) return Enum.Parse(t, arg);
-        var go = GameObject.Find(arg);
+        // a wired button holds its object even while that object is hidden
+        var go = GameObject.Find(arg) ?? Engine.LiveObjects().FirstOrDefault(g => g.name == arg);
         return t == typeof(GameObject) ? go : (object)go?.GetComponent(t);
     }
 

@@ -17,6 +17,7 @@ public static partial class Scenes
         RegisterGameOver();
         RegisterSelection();
         RegisterServices();
+        RegisterGameplay();
     }
 
     /// <summary>A new object holding the given components, under parent when one is given.</summary>
