@@ -27,29 +27,15 @@ public class BodyManager : MonoBehaviour
 	/// </summary>
 	public void SetBody (BodyPartCategories bodyCat, Ethnicity ethnic, CustomerGender gender)
 	{
-		BodyPart chosen = null;
 		foreach (BodyPart part in bodyParts)
 		{
-			if (chosen == null && part != null && part.GetBodyPartCategory () == bodyCat)
-				chosen = part;
+			bool isCustomers = part.GetBodyPartCategory () == bodyCat;
+			part.gameObject.SetActive (isCustomers);
+			if (isCustomers)
+			{
+				part.GetComponent<Renderer> ().material.color = skinTones [(int)ethnic];
+				GameplayConstants.currentBody = part;
+			}
 		}
-		foreach (BodyPart part in bodyParts)
-		{
-			if (part != null)
-				part.gameObject.SetActive (part == chosen);
-		}
-
-		if (chosen == null)
-		{
-			Debug.LogError ("No body for " + bodyCat);
-			return;
-		}
-
-		Renderer skin = chosen.GetComponent<Renderer> ();
-		if (skin != null && (int)ethnic < skinTones.Length)
-		{
-			skin.material.color = skinTones [(int)ethnic];
-		}
-		GameplayConstants.currentBody = chosen;
 	}
 }
