@@ -34,7 +34,7 @@ public class TutorialPlayer : MonoBehaviour
     {
         if (GameplayConstants.currentGameMode == GameModes.CustomerMode)
         {
-            // Trainer before the first tutorial is seen shows only ids 1-9, and id 10 ends the
+            // Customer mode before the first tutorial is seen shows only ids 1-9, and id 10 ends the
             // tutorial instead; once seen, every id is shown.
             if (!GameConstants.isFirstTutorialSeen && id < 10 || GameConstants.isFirstTutorialSeen)
             {
