@@ -11,7 +11,7 @@ namespace Prime31
 
         public static void register(string gcmSenderId)
         {
-            PluginCallbacks.Post(() =>
+            UnityEngine.Engine.NextFrame(() =>
             {
                 string registrationId = "reg-" + gcmSenderId;
                 Console.WriteLine("[Push] registered: " + registrationId);
@@ -24,7 +24,7 @@ namespace Prime31
         {
             foreach (Dictionary<string, object> data in pending)
             {
-                PluginCallbacks.Post(() => GoogleCloudMessagingManager.RaiseNotificationReceived(data));
+                UnityEngine.Engine.NextFrame(() => GoogleCloudMessagingManager.RaiseNotificationReceived(data));
             }
             pending.Clear();
         }

@@ -70,7 +70,7 @@ namespace Prime31
 
         public static void requestProductData(string[] iosProductIdentifiers, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
         {
-            PluginCallbacks.Post(() =>
+            UnityEngine.Engine.NextFrame(() =>
             {
                 if (!GoogleIAB.initialized)
                 {
@@ -93,7 +93,7 @@ namespace Prime31
 
         public static void purchaseNonconsumableProduct(string productId, Action<bool, string> completionHandler)
         {
-            PluginCallbacks.Post(() =>
+            UnityEngine.Engine.NextFrame(() =>
             {
                 if (!GoogleIAB.initialized || !boughtSkus.Contains(productId))
                 {

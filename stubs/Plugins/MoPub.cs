@@ -26,7 +26,7 @@ public static class MoPub
     {
         banners[adUnitId] = true;
         Console.WriteLine("[MoPub] banner " + adUnitId + " shown at " + position);
-        PluginCallbacks.Post(() =>
+        UnityEngine.Engine.NextFrame(() =>
         {
             if (banners.ContainsKey(adUnitId))
             {

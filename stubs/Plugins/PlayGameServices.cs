@@ -16,7 +16,7 @@ namespace Prime31
         public static void authenticate()
         {
             bool online = Online;
-            PluginCallbacks.Post(() =>
+            UnityEngine.Engine.NextFrame(() =>
             {
                 if (online)
                 {
@@ -44,7 +44,7 @@ namespace Prime31
 
         public static void unlockAchievement(string achievementId, bool showsCompletionNotification)
         {
-            PluginCallbacks.Post(() =>
+            UnityEngine.Engine.NextFrame(() =>
             {
                 if (!signedIn)
                 {

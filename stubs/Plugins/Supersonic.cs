@@ -23,7 +23,7 @@ public class Supersonic
 
     public void initInterstitial(string appKey, string userId)
     {
-        PluginCallbacks.Post(() =>
+        UnityEngine.Engine.NextFrame(() =>
         {
             initialized = true;
             SupersonicEvents.InitSucceeded();
@@ -32,7 +32,7 @@ public class Supersonic
 
     public void loadInterstitial()
     {
-        PluginCallbacks.Post(() =>
+        UnityEngine.Engine.NextFrame(() =>
         {
             if (!initialized)
             {
@@ -53,12 +53,12 @@ public class Supersonic
     {
         if (!ready)
         {
-            PluginCallbacks.Post(() => SupersonicEvents.ShowFailed(new SupersonicError(509, "No ads to show")));
+            UnityEngine.Engine.NextFrame(() => SupersonicEvents.ShowFailed(new SupersonicError(509, "No ads to show")));
             return;
         }
         ready = false;
         Console.WriteLine("[Supersonic] interstitial shown");
-        PluginCallbacks.Post(SupersonicEvents.Shown);
+        UnityEngine.Engine.NextFrame(SupersonicEvents.Shown);
     }
 }
 

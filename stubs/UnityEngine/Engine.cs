@@ -49,7 +49,7 @@ namespace UnityEngine
             foreach (var c in objects.ToList().SelectMany(o => o.components).ToList()) DestroyComponent(c);
             foreach (var go in objects) go.destroyed = true;
             objects.Clear(); awoken.Clear(); started.Clear(); enabledCalled.Clear(); routines.Clear(); invocations.Clear();
-            pendingDestroys.Clear(); sceneOps.Clear(); LoadedScenes.Clear(); prefabs.Clear(); Errors.Clear();
+            pendingDestroys.Clear(); sceneOps.Clear(); answers.Clear(); LoadedScenes.Clear(); prefabs.Clear(); Errors.Clear();
             ActiveScene = null; building = null; QuitRequested = false; FrameCount = 0;
             Time.Reset(); Input.Reset();
         }
@@ -355,6 +355,11 @@ namespace UnityEngine
             RunStarts();
             foreach (var c in Enabled()) Call(c, "FixedUpdate");
             MouseMessages();
+            foreach (var answer in answers.Where(a => a.frame < FrameCount).ToList())
+            {
+                answers.Remove(answer);
+                Guard(() => { answer.action(); return null; });
+            }
             foreach (var c in Enabled()) Call(c, "Update");
             RunInvocations();
             RunRoutines(false);
@@ -367,6 +372,10 @@ namespace UnityEngine
             }
             Input.EndFrame();
         }
+
+        static readonly List<(int frame, Action action)> answers = new List<(int, Action)>();
+        /// <summary>An answer from a device service or plug-in: it reaches the game in the next frame, as on a phone.</summary>
+        public static void NextFrame(Action answer) => answers.Add((FrameCount, answer));
 
         /// <summary>Runs frames for the given game seconds (at least one frame).</summary>
         public static void Run(float seconds)
