@@ -20,6 +20,18 @@ public static partial class Scenes
 
     static Button ImageButton(string name, Transform parent) => Obj(name, parent, typeof(Image), typeof(Button), typeof(Animation)).GetComponent<Button>();
 
+    /// <summary>The customer's face, name, profession and wish, shown on the given card; one face per customer.</summary>
+    static DynamicCustomerFaceLoader CustomerFaces(Transform parent, Transform card)
+    {
+        var faces = Add<DynamicCustomerFaceLoader>("CustomerFaces", parent);
+        faces.currentCustomerImages.Add(Add<Image>("CustomerFace", card));
+        faces.customerNameTexts.Add(Add<Text>("CustomerName", card));
+        faces.customerProfessionTexts.Add(Add<Text>("CustomerProfession", card));
+        faces.customerTattooDescriptions.Add(Add<Text>("TattooDescription", card));
+        faces.allCustomerSprites.AddRange(new Sprite[100]);
+        return faces;
+    }
+
     static void BuildMainMenu()
     {
         var canvas = Canvas();
@@ -54,12 +66,7 @@ public static partial class Scenes
         // the customer card shows the chosen customer's face, name, profession and wish
         menu.customerCard = Hidden("customerCard", canvas);
         var card = menu.customerCard.transform;
-        var faces = menu.faceLoader = Add<DynamicCustomerFaceLoader>("CustomerFaces", canvas);
-        faces.currentCustomerImages.Add(Add<Image>("CustomerFace", card));
-        faces.customerNameTexts.Add(Add<Text>("CustomerName", card));
-        faces.customerProfessionTexts.Add(Add<Text>("CustomerProfession", card));
-        faces.customerTattooDescriptions.Add(Add<Text>("TattooDescription", card));
-        faces.allCustomerSprites.AddRange(new Sprite[100]);
+        var faces = menu.faceLoader = CustomerFaces(canvas, card);
 
         // the hundred customers on the map (the street handler shows seven at a time): a face, then the name, under one slot
         var gallery = menu.customerStarsManager = Add<ShowCustomerStars>("CustomerGallery", map);

@@ -45,11 +45,6 @@ public static partial class Scenes
         swatches.swatchParent01 = Obj("Swatches", canvas, typeof(RectTransform)).GetComponent<RectTransform>();
         for (int k = 0; k < 8; k++) swatches.swatches.Add(Hidden("Swatch" + (k + 1), swatches.swatchParent01).AddComponent<Image>());
 
-        var face = Add<DynamicCustomerFaceLoader>("DynamicCustomerFaceLoader", canvas);
-        face.currentCustomerImages.Add(Add<Image>("CustomerFace", canvas));
-        face.customerNameTexts.Add(Add<Text>("CustomerName", canvas));
-        face.customerProfessionTexts.Add(Add<Text>("CustomerProfession", canvas));
-        face.customerTattooDescriptions.Add(Add<Text>("TattooDescription", canvas));
-        face.allCustomerSprites.AddRange(new Sprite[100]);
+        CustomerFaces(canvas, canvas);
     }
 }
