@@ -70,6 +70,8 @@ public static class Commands
         var method = component.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
             .FirstOrDefault(m => m.Name == target.Substring(dot + 1) && m.GetParameters().Length == (arg == null ? 0 : 1));
         if (method == null) { Console.WriteLine($"no {target} to tap"); return; }
+        var button = Engine.LiveComponents().OfType<Button>().FirstOrDefault(b => b.onClick.Calls(component, method.Name));
+        if (button != null && !button.interactable) { Console.WriteLine($"button {button.name} is disabled: {target} not tapped"); return; }
         object[] values = arg == null ? null : new[] { Convert(arg, method.GetParameters()[0].ParameterType) };
         Engine.Guard(() => method.Invoke(method.IsStatic ? null : component, values));
     }

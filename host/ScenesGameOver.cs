@@ -49,6 +49,8 @@ public static partial class Scenes
         feedback.feedbackText = Add<InputField>("FeedbackText", canvas);
         feedback.age = Add<Dropdown>("AgeGroup", canvas);
         feedback.gender = Add<Dropdown>("Gender", canvas);
+        feedback.submitButton = Add<Button>("Submit", canvas);
+        feedback.submitButton.onClick.AddListener(feedback.feedback);
         Add<Text>("Label", feedback.age.transform);
         Add<Text>("Label", feedback.gender.transform);
     }

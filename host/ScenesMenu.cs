@@ -87,7 +87,9 @@ public static partial class Scenes
         var street = Add<CustomerStreetHandler>("CustomerStreet", map);
         street.customerSpawnPositions = Many(7, i => Add<RectTransform>("Spawn" + i, street.transform));
         street.isPositionAllocated = new bool[7];
-        street.customers = gallery.customers.Select(c => c.CustomerName.transform.parent.parent.gameObject).ToArray();
+        // blank slots past the hundredth: the seven spawn points are filled from any attended count up to 99
+        street.customers = gallery.customers.Select(c => c.CustomerName.transform.parent.parent.gameObject)
+            .Concat(Many(6, i => Hidden("BlankCustomer" + (i + 1), street.transform))).ToArray();
         street.cameraPos = new Vector3[7];
         street.customerLocks = gallery;
 

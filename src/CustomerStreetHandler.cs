@@ -13,11 +13,11 @@ public class CustomerStreetHandler : MonoBehaviour
 	public Vector3[] cameraPos;
 	public ShowCustomerStars customerLocks;
 
-	private int[] customerSpawnID = new int[101];
+	private int[] customerSpawnID = new int[106];
 
 	/// <summary>
-	/// Spawn ids cycle 0 to 6, giving 0,1,...,6,0,1,... across 101 entries. The extra entry lets
-	/// index 100 be read.
+	/// Spawn ids cycle 0 to 6, giving 0,1,...,6,0,1,... across 106 entries, so the seven spawn
+	/// points can be filled from any spawn order up to 99.
 	/// </summary>
 	void Awake()
 	{

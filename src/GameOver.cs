@@ -237,11 +237,10 @@ public class GameOver : MonoBehaviour
 		}
 		
 		int _isCustomerMem = 0;
-		// Scans exactly 100 slots, so allCustomerStars must hold at least 100 entries. The loop
-		// index is checked against the memory-customer list with the same value used for the star
-		// array.
+		// Scans exactly 100 slots, so allCustomerStars must hold at least 100 entries. Slot i holds
+		// the stars of customer i + 1, the id the memory-customer list holds.
 		for(int i = 0; i < 100; i++){
-			if(GameplayConstants.allMemoryTattooCustomers.Contains(i) &&  GameplayConstants.allCustomerStars[i] > 4){
+			if(GameplayConstants.allMemoryTattooCustomers.Contains(i + 1) &&  GameplayConstants.allCustomerStars[i] > 4){
 				_isCustomerMem++;
 			}
 		}		

@@ -236,6 +236,7 @@ public class GameplayUIManager : MonoBehaviour
                 // A new customer tattoo clears the fill color index before the first save, so the
                 // saved state starts empty.
                 FloodFiller.colorAndIndexDict.Clear();
+                GameplayConstants.isGamePaused = false;
                 gameManager.PlaceTattooWithTransforms(GameplayConstants.currentTattoo.GetImage(), GameplayConstants.currentTattoo.GetTattooCategory(), GameplayConstants.currentTattoo.subCategoryID, GameplayConstants.currentTattoo.GetTattooTransform());
                 // Saves straight after placement, so a resume state exists even if the player
                 // leaves before coloring.

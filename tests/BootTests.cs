@@ -86,6 +86,11 @@ public class BootTests
         SoundManager.ToggleSound(false);
         Assert.Equal(0f, GameObject.Find("SoundMan").GetComponent<AudioSource>().volume);
         Assert.False(GameplayConstants.isSoundOn);
+        play.Do("tap Intro.TapToContinue");
+        Assert.EndsWith("[Sound] play menuSound (muted)", play.Output.Split('\n').Last(l => l.StartsWith("[Sound]")).Trim());
+        SoundManager.ToggleSound(true);
+        play.Do("load MainMenu");
+        Assert.EndsWith("[Sound] play menuSound", play.Output.Split('\n').Last(l => l.StartsWith("[Sound]")).Trim());
     }
 
     [Fact]

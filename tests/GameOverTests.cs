@@ -85,6 +85,15 @@ public class GameOverTests
     }
 
     [Fact]
+    public void FiveStarsOnEveryCustomerEarnTheMemoryTattoosAchievement()
+    {
+        using var play = new Play();
+        Finish(100, 5, 5);
+        play.Do("load GameOver");
+        Assert.Contains("achievement unlocked: " + GameConstants.achievement_5StarsAllMemories, play.Output);
+    }
+
+    [Fact]
     public void NextCustomerWrapsAfterTheLastAndFreePlayIsStarGated()
     {
         using var play = new Play();
@@ -149,9 +158,9 @@ public class GameOverTests
         Finish(4, 1);
         play.Do("load GameOver", "tap GameOver.FeedbackScreen");
         var feedback = play.Find<Feedback>();
-        feedback.feedbackText.text = "   ";
-        play.Do("wait 0.1");
-        Assert.False(feedback.submitButton.interactable);
+        play.Do("set FeedbackText", "tap Feedback.feedback");
+        Assert.Contains("button Submit is disabled", play.Output);
+        Assert.DoesNotContain("/feedback/submit", play.ServerOutput.ToString());
         play.Do("set FeedbackText Love the lion", "set AgeGroup 2", "set Gender 1");
         Assert.True(feedback.submitButton.interactable);
         play.Do("tap Feedback.feedback");

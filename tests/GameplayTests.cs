@@ -2,7 +2,6 @@
 using System.IO;
 using System.Linq;
 using BitBenderGames;
-using Prime31;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -180,9 +179,12 @@ public class GameplayTests
         play.Do("tap PauseScreen.Restart");
         Assert.Contains("scene 'Loading'", play.Output);
         Open(1, play: play);
-        play.Do("tap PauseScreen.BackToCustomers");
+        play.Do("tap PauseScreen.Pause", "tap PauseScreen.BackToCustomers");
         Assert.Contains("Back to Customer", play.Output);
         Assert.Contains("scene 'MainMenu'", play.Output);
+        Open(2, play: play);
+        Fill(play, 1, "A", BottomLeft);
+        Assert.Equal(Swatch(1, 0), At(Plane, BottomLeft));
     }
 
     [Fact]
@@ -227,26 +229,18 @@ public class GameplayTests
     }
 
     [Fact]
-    public void SaveImageGoesToTheGalleryAndShareHandsTheFileOn()
+    public void SaveImageAsksForStorageFirstThenGoesToTheGalleryAndShareHandsTheFileOn()
     {
         using var play = Open(1);
-        play.Do("tap GameplayUIManager.DoneColoring", "tap GameplayUIManager.SaveImage", "wait 2.5");
+        play.Do("tap GameplayUIManager.DoneColoring", "tap GameplayUIManager.SaveImage");
+        Assert.Equal("Canvas", GameObject.Find("PermissionPopup(Clone)").transform.parent.name);
+        Assert.Equal(0, GameplayConstants.saveImageCounter);
+        play.Do("tap PermissionsPopupScript.ShowPermission", "tap GameplayUIManager.SaveImage", "wait 2.5");
         Assert.True(File.Exists(Path.Combine(play.DataFolder, "Gallery", "Tattoo_1.png")));
         Assert.True(UI.saveImagePopup.activeSelf);
         Assert.Equal(1, GameplayConstants.saveImageCounter);
         play.Do("tap GameplayUIManager.ShareTatoo", "wait 0.3");
         Assert.Contains("[Share] " + play.DataFolder + "/SharingTattoo.png", play.Output);
-    }
-
-    [Fact]
-    public void SaveImageWithoutStoragePermissionShowsThePermissionPopup()
-    {
-        using var play = Open(1);
-        EtceteraAndroid.PermissionGranted = false;
-        try { play.Do("tap GameplayUIManager.DoneColoring", "tap GameplayUIManager.SaveImage"); }
-        finally { EtceteraAndroid.PermissionGranted = true; }
-        Assert.Equal("Canvas", GameObject.Find("PermissionPopup(Clone)").transform.parent.name);
-        Assert.Equal(0, GameplayConstants.saveImageCounter);
     }
 
     [Fact]

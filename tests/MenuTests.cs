@@ -66,6 +66,15 @@ public class MenuTests
     }
 
     [Fact]
+    public void TheStreetLaysOutTheLastCustomersWithBlankSlotsPastTheHundredth()
+    {
+        using var play = Menu();
+        GameplayConstants.totalCustomersAttendedAtleastOnce = 99;
+        play.Do("tap MainMenu.ForwardStory", "tap TutorialPlayer.EndTutorial", "load MainMenu");
+        Assert.True(play.Find<CustomerStreetHandler>().customers[99].activeSelf);
+    }
+
+    [Fact]
     public void FreePlayNeedsStarsThenOpensACategoryAndStartsADesign()
     {
         using var play = Menu();
@@ -139,21 +148,24 @@ public class MenuTests
     }
 
     [Fact]
-    public void LocationPermissionPopupAsksTheDeviceAndCloses()
+    public void LocationPermissionPopupAsksANewInstallOnceAndTheGrantIsKept()
     {
-        EtceteraAndroid.PermissionGranted = false;
-        try
+        string data;
+        using (var play = Menu(SystemLanguage.Italian))
         {
-            using var play = Menu(SystemLanguage.Italian);
             var popup = play.Find<PermissionsPopupScript>();
             Assert.True(MainMenu.IspermissioinPopUpActive);
             Assert.Contains("pubblicitarie", popup.popupBodyText.text);
             play.Do("tap PermissionsPopupScript.ShowPermission");
-            Assert.Contains("ACCESS_COARSE_LOCATION", play.Output);
+            Assert.Contains("granted android.permission.ACCESS_COARSE_LOCATION", play.Output);
             Assert.Null(play.Find<PermissionsPopupScript>());
             Assert.False(MainMenu.IspermissioinPopUpActive);
+            data = play.DataFolder;
         }
-        finally { EtceteraAndroid.PermissionGranted = true; }
+        using var again = new Play(dataFolder: data);
+        again.Do("tap Intro.TapToContinue");
+        Assert.Null(again.Find<PermissionsPopupScript>());
+        Assert.False(MainMenu.IspermissioinPopUpActive);
     }
 
     [Fact]

@@ -7,8 +7,8 @@ namespace Prime31
 {
     public static class EtceteraAndroid
     {
-        /// <summary>Setting: the answer to every checkSelfPermission (a test may set false).</summary>
-        public static bool PermissionGranted = true;
+        /// <summary>The runtime permissions granted to this install, one a line in the data folder; none at first.</summary>
+        static string GrantedFile => Path.Combine(UnityEngine.Application.persistentDataPath, "granted_permissions.txt");
 
         public static void showToast(string text, bool useShortDuration = true)
         {
@@ -17,7 +17,7 @@ namespace Prime31
 
         public static bool checkSelfPermission(string permission)
         {
-            return PermissionGranted;
+            return File.Exists(GrantedFile) && Array.IndexOf(File.ReadAllLines(GrantedFile), permission) >= 0;
         }
 
         public static bool shouldShowRequestPermissionRationale(string permission)
@@ -25,9 +25,11 @@ namespace Prime31
             return false;
         }
 
+        /// <summary>Answered as the player tapping Allow in the system dialog: what was asked is granted and kept.</summary>
         public static void requestPermissions(string[] permissions, int requestCode)
         {
-            Console.WriteLine("[Permissions] requested " + string.Join(", ", permissions) + " (code " + requestCode + ")");
+            File.AppendAllLines(GrantedFile, permissions);
+            Console.WriteLine("[Permissions] granted " + string.Join(", ", permissions) + " (code " + requestCode + ")");
         }
 
         /// <summary>Copies the image into persistentDataPath/Gallery as title.png.</summary>

@@ -11,6 +11,8 @@ namespace UnityEngine.Events
         public void AddListener(Action a) => listeners.Add(a);
         public void RemoveAllListeners() => listeners.Clear();
         public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+        /// <summary>Whether the named method of the target is a listener (the host finds the button wired to a handler).</summary>
+        public bool Calls(object target, string method) => listeners.Exists(l => l.Target == target && l.Method.Name == method);
     }
     public class UnityEvent<T>
     {
