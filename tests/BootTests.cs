@@ -86,11 +86,12 @@ public class BootTests
         SoundManager.ToggleSound(false);
         Assert.Equal(0f, GameObject.Find("SoundMan").GetComponent<AudioSource>().volume);
         Assert.False(GameplayConstants.isSoundOn);
+        string LastSound() => play.Output.Split('\n').Last(l => l.StartsWith("[Sound]")).Trim();
         play.Do("tap Intro.TapToContinue");
-        Assert.EndsWith("[Sound] play menuSound (muted)", play.Output.Split('\n').Last(l => l.StartsWith("[Sound]")).Trim());
+        Assert.EndsWith("[Sound] play menuSound (muted)", LastSound());
         SoundManager.ToggleSound(true);
         play.Do("load MainMenu");
-        Assert.EndsWith("[Sound] play menuSound", play.Output.Split('\n').Last(l => l.StartsWith("[Sound]")).Trim());
+        Assert.EndsWith("[Sound] play menuSound", LastSound());
     }
 
     [Fact]

@@ -227,10 +227,12 @@ namespace UnityEngine
         public bool mute, loop, playOnAwake;
         public float volume = 1f;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; Console.WriteLine($"[Sound] play {clip?.name ?? name}{(mute || volume <= 0f ? " (muted)" : "")}"); }
+        /// <summary>A source muted or at volume 0 plays nothing on the phone.</summary>
+        string Muted => mute || volume <= 0f ? " (muted)" : "";
+        public void Play() { isPlaying = true; Console.WriteLine($"[Sound] play {clip?.name ?? name}{Muted}"); }
         public void Stop() { if (isPlaying) Console.WriteLine($"[Sound] stop {clip?.name ?? name}"); isPlaying = false; }
         public void Pause() => isPlaying = false;
-        public void PlayOneShot(AudioClip c) => Console.WriteLine($"[Sound] one shot {c?.name}{(mute || volume <= 0f ? " (muted)" : "")}");
+        public void PlayOneShot(AudioClip c) => Console.WriteLine($"[Sound] one shot {c?.name}{Muted}");
     }
 
     public class RuntimeAnimatorController : Object { }
