@@ -96,9 +96,7 @@ public class CustomerDataLoader : MonoBehaviour {
 
             GameplayConstants.allCustomers [i].bIsDescriptionVisual = customerValueJSON ["bDescriptionVisual"].AsBool;
 
-            // ToString gives the node's JSON text, not the plain value that the (string) casts
-            // read elsewhere.
-            GameplayConstants.allCustomers [i].tattooDesciptionText = (customerJSON ["TattooDescriptionText"].ToString ());
+            GameplayConstants.allCustomers [i].tattooDesciptionText = (customerJSON ["TattooDescriptionText"].Value);
             GameplayConstants.allCustomers [i].ctgry =  (TattooCategories)Enum.Parse (typeof(TattooCategories),(string) customerValueJSON ["TattooCategory"]);
             GameplayConstants.allCustomers [i].bestTattooID = int.Parse ((string)customerValueJSON ["TattooID"]);
 
@@ -111,7 +109,7 @@ public class CustomerDataLoader : MonoBehaviour {
             tattooParams.rotation = 0f;
             tattooParams.scale = new Vector2(1f,1f);
 
-            GameplayConstants.allCustomers [i].colorDescriptionText = (customerJSON ["ColorDescriptionText"].ToString ()); 
+            GameplayConstants.allCustomers [i].colorDescriptionText = (customerJSON ["ColorDescriptionText"].Value); 
 
             for (int s = 0; s < customerValueJSON ["ColorPaletteID_To_Use"].Count; s++) {
                 GameplayConstants.allCustomers [i].colorPaletteID_To_Use.Add (customerValueJSON ["ColorPaletteID_To_Use"] [s].AsInt);

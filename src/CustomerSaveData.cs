@@ -168,6 +168,10 @@ public class CustomerSaveData : MonoBehaviour {
             PlayerPrefs.DeleteKey("AllColorsUsed_" + custID);
             PlayerPrefs.DeleteKey("ColorsUsedMultipleTimes_" + custID);
             PlayerPrefs.DeleteKey("MultipleColorsAmount_" + custID);
+            PlayerPrefs.DeleteKey("SavedTattooCategory_" + custID);
+            PlayerPrefs.DeleteKey("AllColorIndices_" + custID);
+            PlayerPrefs.DeleteKey("AllPaletteIDsUsed_" + custID);
+            PlayerPrefs.DeleteKey("AllColorIDsUsed_" + custID);
 
             // Value keys must be removed while the key array still exists, since its length says
             // how many there are.

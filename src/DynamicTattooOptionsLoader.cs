@@ -973,8 +973,8 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 
 	private void SelectFirstDefaultTattoo(TattooCategories startCtgry)
 	{
-		// Whatever is unlocked, the tattoo applied is always the customer's bestTattooID. The lock
-		// array only decides whether the apply happens at all and how many times.
+		// Whatever is unlocked, the tattoo applied is always the customer's bestTattooID, once. The
+		// lock array only decides whether the apply happens at all.
 		switch(startCtgry)
 		{
 		case TattooCategories.Animal:
@@ -992,6 +992,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplyAnimal (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;
@@ -1007,6 +1008,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplyBird (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;
@@ -1022,6 +1024,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplyButterfly (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;
@@ -1037,6 +1040,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplyFantasy (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;
@@ -1052,6 +1056,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplyFlower (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;
@@ -1067,6 +1072,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplyGeometry (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;
@@ -1082,6 +1088,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplyHeart (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;
@@ -1097,6 +1104,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplyMarine (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;
@@ -1112,6 +1120,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplySkull (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;
@@ -1132,6 +1141,7 @@ public class DynamicTattooOptionsLoader : MonoBehaviour
 				else if(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bIsDescriptionVisual==true)
 				{
 					ApplyTribal (GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1].bestTattooID);	
+					break;
 				}
 			}
 			break;

@@ -57,7 +57,7 @@ public class Feedback : MonoBehaviour
 		Dropdown.OptionData optionData6 = new Dropdown.OptionData();
 		optionData6.text = "17 - 20";
 		Dropdown.OptionData optionData7 = new Dropdown.OptionData();
-		optionData7.text = "Above 21";
+		optionData7.text = "21 and above";
 		age.transform.GetChild(0).GetComponent<Text>().text = "My age group is";
 		options2.Add(optionData3);
 		options2.Add(optionData4);
@@ -157,19 +157,19 @@ public class Feedback : MonoBehaviour
 		string ageValue = GetAge();
 
     	yield return www;
-		// On error the dialog stays open. The text is cleared and both events are logged either
-		// way.
+		// On error the dialog stays open with the text kept. Both events are logged either way.
 		if (www.error==null) 
 		{
 	        Debug.Log("WWW Ok!: " + www.data);
 	        EtceteraAndroid.showToast("Your Feedback was submitted.", false);
-	        Close();
+	        feedbackText.text = string.Empty;
+	        isFeedbackOpen = false;
+	        ScenesManager.CloseScene (GameScenes.Feedback);
 		}
 		else
 		{
 			Debug.Log("WWW Error: "+ www.error);
 		}
-		feedbackText.text = string.Empty;
 		GAHelper.LogEvent("Feedback - Submit", "Gender", genderValue, 1);
 		GAHelper.LogEvent("Feedback - Submit", "Age", ageValue, 1);
 	}

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using SimpleJSON;
+using System.Globalization;
 
 /// <summary>
 /// Pulls remote tuning values, then always opens the intro screen, whether the request succeeds or
@@ -21,8 +22,8 @@ public class FetchInterstitialLinkData : MonoBehaviour
         var req = new WWW(GameConstants.interstitialLink);
         yield return req;
 
-        // A null error is treated as success. Whenever "result" is missing, the intro screen is
-        // never opened, although InitValues still runs.
+        // A null error is treated as success. Whenever "result" is missing, only the intro screen
+        // is opened.
         if (req.error == null)
         {
             string ourJson = req.text;
@@ -62,9 +63,8 @@ public class FetchInterstitialLinkData : MonoBehaviour
 
                 float ContinuousColorControl = GameplayConstants.extraColorsPunishValue;
 
-                // float.TryParse follows the current culture, so a device that uses a comma
-                // decimal separator can reject "1.5" and keep the old value.
-                bool TextToFloat1 = float.TryParse((string)infoData["extraColorsPunishValue"], out ContinuousColorControl);
+                // The server sends a dotted decimal such as "1.5", read the same on every device.
+                bool TextToFloat1 = float.TryParse((string)infoData["extraColorsPunishValue"], NumberStyles.Float, CultureInfo.InvariantCulture, out ContinuousColorControl);
 
                 if (TextToFloat1)
                     GameplayConstants.extraColorsPunishValue = ContinuousColorControl;
@@ -238,6 +238,8 @@ public class FetchInterstitialLinkData : MonoBehaviour
                 // same frame, ahead of the intro screen being shown.
                 ScenesManager.OpenScene(GameScenes.Intro);
             }
+            else
+                ScenesManager.OpenScene(GameScenes.Intro);
         }
         else
         {

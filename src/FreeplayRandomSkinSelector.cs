@@ -9,8 +9,8 @@ public class FreeplayRandomSkinSelector : MonoBehaviour
     {
         if (GameplayConstants.currentGameMode == GameModes.FreePlay)
         {
-            // The background is hidden in both modes. Free play only picks its random tint.
-            freeplayBG.gameObject.SetActive(false);
+            // Free play shows the background with a random tint; customer mode hides it.
+            freeplayBG.gameObject.SetActive(true);
             SelectColor();
         }
         else

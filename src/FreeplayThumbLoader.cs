@@ -70,7 +70,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 // Parenting the image to the slot is what makes the childCount check skip this
                 // slot on later calls. The texture and sprite made above are kept alive by this
                 // object.
-                imageObj.GetComponent<RectTransform>().SetParent(animalThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(animalThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 // The thumbnail is 300 by 300 units whatever the slot size, so the slot needs to
                 // be large enough to frame it.
@@ -104,7 +104,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 imageObj.AddComponent<RectTransform>();
                 imageObj.AddComponent<Image>();
                 imageObj.GetComponent<Image>().sprite = imageSprite;
-                imageObj.GetComponent<RectTransform>().SetParent(birdThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(birdThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 imageObj.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 300f);
                 birdThumbs[i].sprite = thumbBG;
@@ -133,7 +133,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 imageObj.AddComponent<RectTransform>();
                 imageObj.AddComponent<Image>();
                 imageObj.GetComponent<Image>().sprite = imageSprite;
-                imageObj.GetComponent<RectTransform>().SetParent(butterflyThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(butterflyThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 imageObj.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 300f);
                 butterflyThumbs[i].sprite = thumbBG;
@@ -162,7 +162,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 imageObj.AddComponent<RectTransform>();
                 imageObj.AddComponent<Image>();
                 imageObj.GetComponent<Image>().sprite = imageSprite;
-                imageObj.GetComponent<RectTransform>().SetParent(fantasyThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(fantasyThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 imageObj.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 300f);
                 fantasyThumbs[i].sprite = thumbBG;
@@ -191,7 +191,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 imageObj.AddComponent<RectTransform>();
                 imageObj.AddComponent<Image>();
                 imageObj.GetComponent<Image>().sprite = imageSprite;
-                imageObj.GetComponent<RectTransform>().SetParent(flowerThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(flowerThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 imageObj.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 300f);
                 flowerThumbs[i].sprite = thumbBG;
@@ -220,7 +220,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 imageObj.AddComponent<RectTransform>();
                 imageObj.AddComponent<Image>();
                 imageObj.GetComponent<Image>().sprite = imageSprite;
-                imageObj.GetComponent<RectTransform>().SetParent(geometryThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(geometryThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 imageObj.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 300f);
                 geometryThumbs[i].sprite = thumbBG;
@@ -249,7 +249,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 imageObj.AddComponent<RectTransform>();
                 imageObj.AddComponent<Image>();
                 imageObj.GetComponent<Image>().sprite = imageSprite;
-                imageObj.GetComponent<RectTransform>().SetParent(heartThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(heartThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 imageObj.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 300f);
                 heartThumbs[i].sprite = thumbBG;
@@ -279,7 +279,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 imageObj.AddComponent<RectTransform>();
                 imageObj.AddComponent<Image>();
                 imageObj.GetComponent<Image>().sprite = imageSprite;
-                imageObj.GetComponent<RectTransform>().SetParent(marineThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(marineThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 imageObj.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 300f);
                 marineThumbs[i].sprite = thumbBG;
@@ -308,7 +308,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 imageObj.AddComponent<RectTransform>();
                 imageObj.AddComponent<Image>();
                 imageObj.GetComponent<Image>().sprite = imageSprite;
-                imageObj.GetComponent<RectTransform>().SetParent(skullThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(skullThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 imageObj.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 300f);
                 skullThumbs[i].sprite = thumbBG;
@@ -337,7 +337,7 @@ public class FreeplayThumbLoader : MonoBehaviour
                 imageObj.AddComponent<RectTransform>();
                 imageObj.AddComponent<Image>();
                 imageObj.GetComponent<Image>().sprite = imageSprite;
-                imageObj.GetComponent<RectTransform>().SetParent(tribalThumbs[i].rectTransform.transform);
+                imageObj.GetComponent<RectTransform>().SetParent(tribalThumbs[i].rectTransform.transform, false);
                 imageObj.GetComponent<RectTransform>().localPosition = new Vector3();
                 imageObj.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 300f);
                 tribalThumbs[i].sprite = thumbBG;

@@ -214,6 +214,7 @@ public class Initializer : MonoBehaviour
 						isNewCustomerDataAvailable = false;
 					} else {
 						isNewCustomerDataAvailable = true;
+						resetDataFiles ();
 						GameConstants.CustomerDataVersion = serverVersion;
 					}
 

@@ -1395,10 +1395,11 @@ public class MainMenu : MonoBehaviour
 		}
 
 		// Set through RefreshMap() from outside this scene object. It is consumed on the next
-		// frame, which re-enables map touch and redraws freeplay locks when a category page is
-		// showing.
+		// frame, which re-enables map touch unless a free play page is open, and redraws freeplay
+		// locks when a category page is showing.
 		if (bRefreshMap)
 		{
+            if (!currentMainMenuScreen.ToString().Contains("FreePlay"))
                 touchControl.enabled = true;
             bRefreshMap = false;
 			if (currentMainMenuScreen.ToString().Contains("FreePlay") && currentMainMenuScreen != MainMenuSubScreensEnum.FreePlayCategories)

@@ -39,8 +39,10 @@ public class PNS : MonoBehaviour
 		if(focus == false)
 		{
 			
-			// Each loss of focus adds the handlers again, so after n focus losses a single event
-			// runs each handler n+1 times; OnDestroy removes only one copy.
+			// Each handler is removed before it is added again, so it stays attached only once.
+			GoogleCloudMessagingManager.registrationSucceededEvent -= onRegistrationReceived;
+			GoogleCloudMessagingManager.notificationReceivedEvent -= onNotificationReceived;
+			GoogleCloudMessagingManager.registrationFailedEvent -= onRegFailed;
 			GoogleCloudMessagingManager.registrationSucceededEvent += onRegistrationReceived;
 			GoogleCloudMessagingManager.notificationReceivedEvent += onNotificationReceived;
 			GoogleCloudMessagingManager.registrationFailedEvent += onRegFailed;

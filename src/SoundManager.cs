@@ -12,7 +12,7 @@ public class SoundManager : MonoBehaviour {
 	
 	void Awake()
 	{
-		// Runs for every instance before the check, so any copy also survives scene loads.
+		// Runs for every instance before the check; a later copy is destroyed below.
 		DontDestroyOnLoad(this.gameObject);
 		if(Instance == null)
 		{
@@ -21,6 +21,8 @@ public class SoundManager : MonoBehaviour {
 			Instance = GameObject.Find("SoundMan").GetComponent<SoundManager>();
 			source01 = Instance.GetComponent<AudioSource>();
 		}
+		else if(Instance != this)
+			Destroy(this.gameObject);
 	}
 	
 	public static void ToggleSound(bool turnOn)

@@ -412,7 +412,9 @@ public class TattooLockManager : MonoBehaviour {
 		// Analytics dashboards key on this exact text, and the game-over path builds the same
 		// format.
 		string eventId = currentChosenCategory.ToString () + " Tattoo No " + currentChosenID.ToString () + "Unlock";
-		GAHelper.LogEvent (eventId, "Unlocked Through", "Watch A Video", 1);
+		// Logged only when this video unlocked the tattoo.
+		if (remaining == 0)
+			GAHelper.LogEvent (eventId, "Unlocked Through", "Watch A Video", 1);
 	}
 
 	/// <summary>

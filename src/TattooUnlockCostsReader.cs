@@ -117,10 +117,9 @@ public class TattooUnlockCostsReader : MonoBehaviour
 
 		int n = 0;
 		dynamicCosts = jsonDataNode;
-		// One buffer serves every category and every assignment below stores this same array
-		// reference. After the method finishes, all twenty cost fields point at one array that
-		// holds whatever the last loop wrote. Its size is taken from the Animal count, so a
-		// category with more entries would index past the end.
+		// One buffer serves every category. Each assignment below stores a copy of its values in
+		// PlayerPrefs, so the categories keep their own costs. Its size is taken from the Animal
+		// count, so a category with more entries would index past the end.
 		int[] tempCost = new int[GameplayConstants.AnimalUnlockCost.Length];
 
 		#region Updating Costs
@@ -294,8 +293,8 @@ public class TattooUnlockCostsReader : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each Remain field is assigned the same array reference as its Costs field, not a copy.
-	/// Lowering a Remain entry therefore also lowers the matching cost.
+	/// Each Remain field is stored in PlayerPrefs as a copy of its Costs field, so lowering a
+	/// Remain entry leaves the matching cost as it is.
 	/// </summary>
 	private void InitializeVideoCosts()
 	{

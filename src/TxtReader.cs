@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class TxtReader : MonoBehaviour
 {
@@ -49,7 +50,7 @@ public class TxtReader : MonoBehaviour
             {
                 float temp = 0.0f;
                 // An unparsable value adds nothing, so the two lists can differ in length.
-                if (float.TryParse(lineSplit[1], out temp))
+                if (float.TryParse(lineSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out temp))
                 {
                     scalingValues.Add(temp);
                 }
@@ -57,7 +58,7 @@ public class TxtReader : MonoBehaviour
             else if (lineSplit[0] == "Rotation")
             {
                 float temp = 0.0f;
-                if(float.TryParse(lineSplit[1], out temp))
+                if(float.TryParse(lineSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out temp))
                 {
                     rotationValues.Add(temp);
                 }

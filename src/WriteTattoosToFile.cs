@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using UnityEngine.UI;
 
 public class WriteTattoosToFile : MonoBehaviour
@@ -32,8 +33,9 @@ public class WriteTattoosToFile : MonoBehaviour
             float rotationValue = tattooObjects[i].material.GetFloat("_RotationDegrees");
 
             // One line per renderer, in list order, in the format TxtReader splits on ';', ':' and
-            // ','.
-            sw.WriteLine("Tiling:" + scaleValue.x + "," + scaleValue.y + ";" + "Rotation:" + rotationValue);
+            // ','. Numbers are written with a dot on every device, so a decimal comma cannot
+            // clash with the separator.
+            sw.WriteLine("Tiling:" + scaleValue.x.ToString(CultureInfo.InvariantCulture) + "," + scaleValue.y.ToString(CultureInfo.InvariantCulture) + ";" + "Rotation:" + rotationValue.ToString(CultureInfo.InvariantCulture));
         }
 
         sw.Close();

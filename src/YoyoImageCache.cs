@@ -89,6 +89,8 @@ public class YoyoImageCache : MonoBehaviour
 						{
 							tempUrl = tempUrl.Substring(1, tempUrl.Length-2);
 						}
+						// Readers wait for the new banner instead of a half-loaded one.
+						bUrlLoaded = false;
 						wwwUrl = new WWW(tempUrl);
 						yield return wwwUrl;
 						
@@ -104,7 +106,7 @@ public class YoyoImageCache : MonoBehaviour
 						
 						yield return clickUrl;
 						
-						bUrlLoaded = true;
+						bUrlLoaded = tempUrl.Length > 0;
 						
 						Debug.Log ("ClickURL From LevelLoad: " + clickUrl);
 					}

@@ -31,6 +31,8 @@ public class BootTests
         Assert.Contains("Req Error", play.Output);
         Assert.Equal("Intro", Engine.ActiveScene);
         Assert.Equal(60, GameConstants.interstitialTimer);
+        using var noResult = new Play(initJson: "{}");
+        Assert.Equal("Intro", Engine.ActiveScene);
     }
 
     [Fact]
@@ -48,6 +50,10 @@ public class BootTests
         }
         using (new Play(dataFolder: data))
             Assert.Equal(7, GameplayConstants.totalCustomersAttendedAtleastOnce);
+        // a newer data version on the server, answered after Start, copies the bundled files again
+        File.WriteAllText(Path.Combine(data, "std_customer_data_german"), "stale");
+        using (new Play(dataFolder: data, initJson: @"{""result"":{""extras"":{""customer_data_version"":""1""}}}"))
+            Assert.NotEqual("stale", File.ReadAllText(Path.Combine(data, "std_customer_data_german")));
     }
 
     [Fact]
@@ -92,6 +98,8 @@ public class BootTests
         SoundManager.ToggleSound(true);
         play.Do("load MainMenu");
         Assert.EndsWith("[Sound] play menuSound", LastSound());
+        play.Do("load Boot");
+        Assert.Single(Object.FindObjectsOfType<SoundManager>());
     }
 
     [Fact]

@@ -170,7 +170,11 @@ public class GameOverTests
         Assert.Contains("[Toast] Your Feedback was submitted.", play.Output);
         Assert.DoesNotContain("Feedback", Engine.LoadedScenes);
 
-        play.Do("tap GameOver.FeedbackScreen", "key Escape");
+        play.Do("tap GameOver.FeedbackScreen", "set FeedbackText Bigger lions");
+        System.Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:9");
+        play.Do("tap Feedback.feedback", "wait 1");
+        Assert.Equal("Bigger lions", play.Find<Feedback>().feedbackText.text);
+        play.Do("key Escape");
         Assert.False(Feedback.isFeedbackOpen);
         Assert.Equal("GameOver", Engine.ActiveScene);
     }

@@ -134,7 +134,7 @@ public class GameplayTests
     {
         using var play = Open(1);
         play.Do("tap GameplayUIManager.ShowHints HintText");
-        Assert.Contains("Use purple and yellow", GameObject.Find("HintText").GetComponent<Text>().text);
+        Assert.StartsWith("Use purple and yellow", GameObject.Find("HintText").GetComponent<Text>().text);
         Assert.Equal(2, UI.swatches.swatches.Count(s => s.gameObject.activeSelf));
         play.Do("tap GameplayUIManager.HideHints");
         Assert.False(UI.hintsPopup.activeSelf);
@@ -159,6 +159,7 @@ public class GameplayTests
         play.Do("tap GameplayUIManager.DeleteData");
         Assert.False(File.Exists(Path.Combine(play.DataFolder, "save_customer01.ftds")));
         Assert.False(PlayerPrefs.HasKey("SavedTattooID_1"));
+        Assert.False(PlayerPrefs.HasKey("AllPaletteIDsUsed_1"));
     }
 
     [Fact]
@@ -222,6 +223,7 @@ public class GameplayTests
     {
         using var play = Open(1, GameModes.FreePlay, TattooCategories.Flower, 3);
         Assert.Equal(BodyPartCategories.Back, GameplayConstants.currentBody.GetBodyPartCategory());
+        Assert.True(play.Find<FreeplayRandomSkinSelector>().freeplayBG.gameObject.activeSelf);
         Fill(play, 1, "A", BottomLeft);
         play.Do("tap GameplayUIManager.DoneColoring");
         Assert.True(UI.shareImageScreenFreeplay.activeSelf);

@@ -151,6 +151,8 @@ public class ServicesTests
     public void WriterSavesTheRenderersTransformsAndRefusesToOverwrite()
     {
         var cwd = Directory.GetCurrentDirectory();
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         using var play = new Play();
         Directory.SetCurrentDirectory(play.DataFolder);
         try
@@ -167,6 +169,6 @@ public class ServicesTests
             Assert.Equal("Tiling:2,1.5;Rotation:30", lines[1]);
             Assert.Contains("[Warning] File already exists: Arm_Animal_Data.txt", play.Output);
         }
-        finally { Directory.SetCurrentDirectory(cwd); }
+        finally { Directory.SetCurrentDirectory(cwd); System.Globalization.CultureInfo.CurrentCulture = culture; }
     }
 }
