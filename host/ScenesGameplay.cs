@@ -86,6 +86,7 @@ public static partial class Scenes
             return panel;
         }).ToArray();
         ui.iconPen = Obj("IconPen", canvas, typeof(Image), typeof(Animation)).GetComponent<Image>();
+        ui.iconTouch = Obj("IconTouch", canvas, typeof(Image), typeof(Animation)).GetComponent<Image>();
         ui.totalStarCount = Add<Text>("TotalStars", canvas);
 
         ui.hintsPopup = Hidden("HintsPopup", canvas);

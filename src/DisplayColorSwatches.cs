@@ -31,8 +31,10 @@ public class DisplayColorSwatches : MonoBehaviour {
     void PlaceSwatches(int numberOfSwatchesActive){
 
 		// Shifts the parent left as swatches are added, about 40 units each, so the row stays
-		// centred; 2 swatches sit at x 26 and 8 at x -220.
-		if (numberOfSwatchesActive == 2) {
+		// centred; 1 swatch sits at x 66, 2 at x 26 and 8 at x -220.
+		if (numberOfSwatchesActive == 1) {
+			swatchParent01.anchoredPosition = new Vector2 (66f, verticalPlacementValue);
+		} else if (numberOfSwatchesActive == 2) {
 			swatchParent01.anchoredPosition = new Vector2 (26f, verticalPlacementValue);
 		} else if (numberOfSwatchesActive == 3) {
 			swatchParent01.anchoredPosition = new Vector2 (-13f, verticalPlacementValue);

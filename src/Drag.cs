@@ -18,7 +18,9 @@ public class Drag : MonoBehaviour {
 		// Keeps the offset from the cursor to the object so it does not snap its centre to the
 		// pointer.
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-		// Stops the camera panning while an object is dragged.
+		// Stops the camera panning while an object is dragged, and a re-enable timer left by the
+		// last release.
+		StopAllCoroutines ();
 		Camera.main.GetComponent<MobileTouchCamera> ().enabled = false;
 	}
 	
@@ -29,8 +31,8 @@ public class Drag : MonoBehaviour {
 	}
 
 	void OnMouseUp(){
-		// Stopping by a new enumerator does not stop the running one, so several quick releases
-		// can each start a timer.
+		// Stopping by a new enumerator does not stop the running one; the press before this
+		// release has already stopped any earlier timer.
 		StopCoroutine (EnableMobielTouch());
 		StartCoroutine (EnableMobielTouch());
 	}

@@ -57,6 +57,7 @@ public class FillMechanism : MonoBehaviour
                 }
 
                 //Instantiate myImage with the renderer's current texture
+                Texture2D lastFill = myImage;
                 myImage = Instantiate(renderer.material.GetTexture("_MainTex")) as Texture2D;
 
                 //Grab the mouse position at the raycast hit position relative to textureCoord
@@ -127,7 +128,9 @@ public class FillMechanism : MonoBehaviour
                     Debug.Log("Django Unchained");
                 }
 
-                //Apply the updated renderer to current material's mainTexture
+                //Apply the updated renderer to current material's mainTexture; the copy it replaces
+                //was made by the last fill and is released
+                if (lastFill != null && renderer.material.mainTexture == lastFill) Destroy(lastFill);
                 renderer.material.mainTexture = myImage;
         }
     }
@@ -158,6 +161,7 @@ public class FillMechanism : MonoBehaviour
                 if (renderer == null || renderer.sharedMaterial == null || renderer.sharedMaterial.mainTexture == null || meshCollider == null || meshCollider.name != "TattooObject") {
                     return; //Return nothing
                 }
+                Texture2D lastFill = myImage;
                 myImage = Instantiate(renderer.material.GetTexture("_MainTex")) as Texture2D;
                 Vector3 pixelPos = otherHit.textureCoord;
 
@@ -209,6 +213,7 @@ public class FillMechanism : MonoBehaviour
 
                 FloodFiller.RevisedQueueFloodFill(myImage, (int)pixelPos.x, (int)pixelPos.y, GameplayConstants.currentColor, false);
 
+                if (lastFill != null && renderer.material.mainTexture == lastFill) Destroy(lastFill);
                 renderer.material.mainTexture = myImage;
             }
         }

@@ -53,8 +53,10 @@ public static class FloodFiller {
         Color32 sourceCol32 = sourceCol;
         Color32 replaceColor32 = replaceColor;
 
+        // Only a seed that the fill below can colour (not black, alpha 0 or 255) changes the counts.
+        bool seedFillable = sourceCol != Color.black && (sourceCol32.a == 0 || sourceCol32.a == 255);
         //To prevent multiple entries of the same color from being added to final color list and keeping the color's final count value up to date
-        if (sourceCol.a <= 1f && multipleColorEntryCounter.ContainsKey(sourceCol32)) {
+        if (seedFillable && sourceCol.a <= 1f && multipleColorEntryCounter.ContainsKey(sourceCol32)) {
             if (multipleColorEntryCounter[sourceCol32] > 1) {  //If this is not the first entry of our color
                 multipleColorEntryCounter[sourceCol32] -= 1;
             }
@@ -67,7 +69,7 @@ public static class FloodFiller {
             }
             ManageFinalColors(replaceColor32);
         }
-        else if (sourceCol.a <= 1f && !multipleColorEntryCounter.ContainsKey(sourceCol32)) {
+        else if (seedFillable && sourceCol.a <= 1f && !multipleColorEntryCounter.ContainsKey(sourceCol32)) {
 
             ManageFinalColors(replaceColor);
         }
@@ -100,7 +102,7 @@ public static class FloodFiller {
                         Point temp = currentPixel;  //Save the current pixel in a temporary var temp
 
                         //Determine all the pixels to the left side of our currentPixel
-                        while (temp.x > 0 && cols[temp.x + temp.y * w] == sourceCol && cols[temp.x + temp.y * w] != Color.black) {  //Inner loop set to traverse this row and determine adjacent pixels
+                        while (temp.x >= 0 && cols[temp.x + temp.y * w] == sourceCol && cols[temp.x + temp.y * w] != Color.black) {  //Inner loop set to traverse this row and determine adjacent pixels
                             cols[temp.x + (temp.y * w)] = replaceColor;  //Replace the temp pixel's color with the color that was originally set to
                             temp.x -= 1;  //Traverse to the next left pixel
                         }
@@ -109,7 +111,7 @@ public static class FloodFiller {
                         //Now determine all the pixels on the right side of our currentPixel
                         temp = currentPixel;  //Reset temp back to currentPixel
                         temp.x += 1;  //Traverse to the next pixel on the right
-                        while (temp.x < w - 1 && cols[temp.x + temp.y * w] == sourceCol && cols[temp.x + temp.y * w] != Color.black) {  //Inner loop set to traverse this row and determine adjacent pixels until we hit a different color
+                        while (temp.x < w && cols[temp.x + temp.y * w] == sourceCol && cols[temp.x + temp.y * w] != Color.black) {  //Inner loop set to traverse this row and determine adjacent pixels until we hit a different color
                             cols[temp.x + (temp.y * w)] = replaceColor;  //Replace the temp pixel's color with the color that was originally set to
                             temp.x += 1;  //Traverse to the next right pixel
                         }
@@ -126,7 +128,7 @@ public static class FloodFiller {
                                                                           //If we are not on the top row of pixels and if the pixel we are on is equal to the same color as our starting color
                             temp.x = (short)i;
                             otherTemp.x = (short)i;
-                            if (temp.y < h - 1 && cols[temp.x + (temp.y * w)] == sourceCol) {
+                            if (temp.y < h && cols[temp.x + (temp.y * w)] == sourceCol) {
                                 pixels.Enqueue(temp);  //Add it to the queue
                             }
 

@@ -509,7 +509,7 @@ void setColorMode(bool isPen)
         {
             touchTut.SetActive(true);
             touchGlow.SetActive(true);
-            iconPen.GetComponent<Animation>().Play();
+            iconTouch.GetComponent<Animation>().Play();
             GameplayConstants.isTouchTutShown = true;
         }
 
@@ -896,12 +896,13 @@ public void ToggleColorMode()
 
         // tattooSharingPath is set only when the gallery save reports success; otherwise it keeps
         // its previous value.
-        if (EtceteraAndroid.saveImageToGallery(Application.persistentDataPath + "/" + imgName, "Tattoo_" + GameplayConstants.saveImageCounter))
+        bool savedToGallery = EtceteraAndroid.saveImageToGallery(Application.persistentDataPath + "/" + imgName, "Tattoo_" + GameplayConstants.saveImageCounter);
+        if (savedToGallery)
         {
             tattooSharingPath = Application.persistentDataPath + "/" + imgName;
         }
         yield return new WaitForSeconds(0.5f);
-        saveImagePopup.SetActive(true);
+        (savedToGallery ? saveImagePopup : NotSavedImagePopup).SetActive(true);
         if (GameplayConstants.currentGameMode == GameModes.CustomerMode)
         {
             saveImageScreen.SetActive(true);

@@ -370,10 +370,10 @@ public class Scoring : MonoBehaviour {
 		// at 21 or below.
 		float totalPossiblePoints = divisionBaseArray[sumOfColorsToUse];
 
-		//tattoo match
-		if(ctgryUsed != selectedCustomer.ctgry)
+		//tattoo match; a qualifying category goes on to the credit below
+		if(ctgryUsed != selectedCustomer.ctgry && !qualifyingTattoos.Contains(selectedCustomer.ctgry))
 		{
-			tattooScorePercent = 100;
+			tattooScorePercent = 10;
 			colorScorePercent = 0;
 			return 0.31f;
 		}
@@ -408,8 +408,9 @@ public class Scoring : MonoBehaviour {
 
 		float calculatedColorScore = divisionBaseArray[noOfColorsFound];
 
-		// When no shades are required, this divides 0 by 0 and gives NaN.
-		calculatedColorScore /= totalPossiblePoints;
+		// When no shades are required, the colour part scores 0 instead of dividing 0 by 0.
+		if(totalPossiblePoints > 0)
+			calculatedColorScore /= totalPossiblePoints;
 
 		colorScorePercent = (int)(calculatedColorScore*100);
 		calculatedColorScore *= 2.5f;
@@ -441,7 +442,7 @@ public class Scoring : MonoBehaviour {
 			}
 			return finalScore;
 		}
-		// Reached when the category differs, which the early return has already handled.
+		// Not reached: a differing category either returned early or qualified for the credit.
 		tattooScorePercent = 100;
 		colorScorePercent = 0;
 		return 0.31f;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class Tattoo : MonoBehaviour {
+public class Tattoo {
 
 	private TattooCategories tattooCategory;
 	public TattooTransforms tattooTransform;
@@ -14,8 +14,8 @@ public class Tattoo : MonoBehaviour {
 	public List<TattooCategories> qualifyingTattooCategories;
 
 	/// <summary>
-	/// A Unity MonoBehaviour constructor does not attach to a GameObject. The texture path uses the
-	/// raw id, so id 0 loads suffix "00" while subCategoryID becomes 1.
+	/// A plain object made with new, so a null check on it sees the tattoo. The texture path uses
+	/// the raw id, so id 0 loads suffix "00" while subCategoryID becomes 1.
 	/// </summary>
 	public Tattoo(TattooCategories ctgry, int id = 0)
 	{

@@ -84,9 +84,17 @@ public class GameplayTests
         using var play = Open(1);
         var original = Plane;
         Fill(play, 1, "A", BottomLeft);
+        var firstCopy = Plane;
         Fill(play, 4, "C", TopRight);
         Assert.Equal(Swatch(1, 0), At(Plane, BottomLeft));
         Assert.Equal(Swatch(4, 2), At(Plane, TopRight));
+        // the margin outside the frame runs to the texture's edges: left and right columns and top row fill too
+        play.Do("touch 235 945");
+        Assert.Equal(Swatch(4, 2), (Color32)Plane.GetPixel(0, 30));
+        Assert.Equal(Swatch(4, 2), (Color32)Plane.GetPixel(63, 30));
+        Assert.Equal(Swatch(4, 2), (Color32)Plane.GetPixel(30, 63));
+        play.Do("wait 0.1");
+        Assert.True(firstCopy == null);
         Assert.Equal(0, At(Plane, BottomRight).a);
         Assert.Equal(0, At(original, BottomLeft).a);
         Assert.Equal(new[] { "A" }, GameplayConstants.currentColorsUsed[1]);
@@ -110,6 +118,7 @@ public class GameplayTests
         play.Do("touch 535 800");
         Assert.Equal(new Color32(0, 0, 0, 255), At(Plane, "535 800"));
         Assert.Equal(Swatch(1, 0), At(Plane, BottomRight));
+        Assert.Equal(1, FloodFiller.multipleColorEntryCounter.Values.Single());
         play.Do("tap PauseScreen.Pause", "touch " + BottomLeft);
         Assert.Equal(0, At(Plane, BottomLeft).a);
     }
@@ -216,6 +225,17 @@ public class GameplayTests
         for (int i = 0; i < f.Length; i++) Fill(play, int.Parse(f[i][..^1]), f[i][^1..], regions[i]);
         play.Do("tap GameplayUIManager.DoneColoring");
         Assert.Equal(stars, Scoring.GetFinalGameplayStars());
+    }
+
+    [Fact]
+    public void AVisualCustomerWhoAsksForNoShadeScoresNoColourInsteadOfFullMarks()
+    {
+        using var play = Open(10);
+        GameplayConstants.allCustomers[9].shadeID_To_Use.Clear();
+        Fill(play, 10, "C", BottomLeft);
+        play.Do("tap GameplayUIManager.DoneColoring");
+        Assert.Equal(0, Scoring.GetColorScorePercent());
+        Assert.Equal(2, Scoring.GetFinalGameplayStars());
     }
 
     [Fact]
