@@ -1,6 +1,6 @@
 // The game's scenes as the engine stand-in builds them: each builder makes the objects and components the scene
-// holds, in the order their Start must run; every serialized field left empty is filled by the engine
-// (LAYOUT.md). Objects that a scene shows only later (popups) are made here inactive, as in the editor.
+// holds, in the order their Start must run; every serialized field left empty is filled by the engine.
+// Objects that a scene shows only later (popups) are made here inactive, as in the editor.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// The Loading and TattooSelection scenes (issue 4): the loader that routes a customer on, and the picker of the
+// The Loading and TattooSelection scenes: the loader that routes a customer on, and the picker of the
 // customer's tattoo with its category panels, lock icons, lock popup, colour swatches and the tattoo plane.
 using UnityEngine;
 using UnityEngine.UI;
