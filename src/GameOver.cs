@@ -58,16 +58,16 @@ public class GameOver : MonoBehaviour
 
     AdMaker.ToggleBanner(true);
 
-    int[] custStr = GameplayConstants.allCustomerStars;
+    int[] customerStars = GameplayConstants.allCustomerStars;
     // Customer IDs are 1-based, so customer N's stars sit at index N-1. A replay only overwrites a
     // saved score when it beats it, so the best result is kept.
-    if(custStr[GameplayConstants.currentCustomerID-1] < Scoring.GetFinalGameplayStars())
+    if(customerStars[GameplayConstants.currentCustomerID-1] < Scoring.GetFinalGameplayStars())
       
-      custStr[GameplayConstants.currentCustomerID-1] = Scoring.GetFinalGameplayStars();
+      customerStars[GameplayConstants.currentCustomerID-1] = Scoring.GetFinalGameplayStars();
 
     // Writes the array back through the property so its setter runs, in case the setter persists
     // the data.
-    GameplayConstants.allCustomerStars = custStr;
+    GameplayConstants.allCustomerStars = customerStars;
 
     // Tracks the highest customer ID reached, not a count of customers. Replaying an earlier
     // customer never lowers it.
@@ -236,16 +236,16 @@ public class GameOver : MonoBehaviour
 			GameConstants.achieved_100Customers = true;
 		}
 		
-		int _isCustomerMem = 0;
+		int perfectMemoryCustomers = 0;
 		// Scans exactly 100 slots, so allCustomerStars must hold at least 100 entries. Slot i holds
 		// the stars of customer i + 1, the id the memory-customer list holds.
 		for(int i = 0; i < 100; i++){
 			if(GameplayConstants.allMemoryTattooCustomers.Contains(i + 1) &&  GameplayConstants.allCustomerStars[i] > 4){
-				_isCustomerMem++;
+				perfectMemoryCustomers++;
 			}
 		}		
 		// Granted once 40 or more memory customers have 5 stars.
-		if(_isCustomerMem>=40 && !GameConstants.achieved_5StarsAllMemories){
+		if(perfectMemoryCustomers>=40 && !GameConstants.achieved_5StarsAllMemories){
 			GooglePlus.Achievement(GameConstants.achievement_5StarsAllMemories);
 			GameConstants.achieved_5StarsAllMemories = true;
 		}
@@ -256,15 +256,15 @@ public class GameOver : MonoBehaviour
 			GameConstants.achieved_UnlockAllTattoos = true;
 		}
 		
-		int _lvlAstar = 0;
+		int perfectLevels = 0;
 		for(int i = 0; i < 100; i++){
 			if(GameplayConstants.allCustomerStars[i]>4)
 			{
-				_lvlAstar++;
+				perfectLevels++;
 			}
 		}		
 		// Requires all 100 customers at 5 stars.
-		if(_lvlAstar>99 && !GameConstants.achieved_5StarsAllLevels){
+		if(perfectLevels>99 && !GameConstants.achieved_5StarsAllLevels){
 			GooglePlus.Achievement(GameConstants.achievement_5StarsAllLevels);
 			GameConstants.achieved_5StarsAllLevels = true;
 		}
@@ -695,25 +695,25 @@ public class GameOver : MonoBehaviour
   private void HandleEndStreetPopup(){
     // The street-end text is built from localized fragments. Each fragment falls back to English
     // for other system languages.
-    string custResult = string.Empty;
+    string moreClientsTxt = string.Empty;
     if (Application.systemLanguage == SystemLanguage.French)
     {
-			custResult = "Nous avons eu plus de clients dans";
+			moreClientsTxt = "Nous avons eu plus de clients dans";
     }
     else if (Application.systemLanguage == SystemLanguage.German)
     {
-			custResult = "Wir haben mehr Kunden in ";
+			moreClientsTxt = "Wir haben mehr Kunden in ";
     }else if (Application.systemLanguage == SystemLanguage.Spanish)
     {
-			custResult = "Llegamos a más clientes en";
+			moreClientsTxt = "Llegamos a más clientes en";
     }else if (Application.systemLanguage == SystemLanguage.Italian)
     {
-			custResult = "Abbiamo ottenuto più clienti in";
+			moreClientsTxt = "Abbiamo ottenuto più clienti in";
     }else if (Application.systemLanguage == SystemLanguage.Portuguese)
     {
-			custResult = "Temos mais clientes em";
+			moreClientsTxt = "Temos mais clientes em";
 		}else {
-			custResult = "We got more clients in";
+			moreClientsTxt = "We got more clients in";
 		}
 
 		string youNeedTxt = "You need";
@@ -784,7 +784,7 @@ public class GameOver : MonoBehaviour
     // the stars-needed popup shows the required count.
     if(GameplayConstants.currentCustomerID == 21) {
       if(GameplayConstants.totalStars >= GameConstants.StarCountForPage02){
-				endStreetText.text = custResult + " 'Bruke Street'!";
+				endStreetText.text = moreClientsTxt + " 'Bruke Street'!";
         streetEndPopup.SetActive (true);
       } else {
         noStarsStreetEndStarCount.text = GameConstants.StarCountForPage02.ToString();
@@ -793,7 +793,7 @@ public class GameOver : MonoBehaviour
       }
     }else if(GameplayConstants.currentCustomerID == 41) {
       if(GameplayConstants.totalStars >= GameConstants.StarCountForPage03){
-				endStreetText.text = custResult + " 'New Cross District'!";
+				endStreetText.text = moreClientsTxt + " 'New Cross District'!";
         streetEndPopup.SetActive (true);
       } else {
         noStarsStreetEndStarCount.text = GameConstants.StarCountForPage03.ToString();
@@ -802,7 +802,7 @@ public class GameOver : MonoBehaviour
       }
     }else if(GameplayConstants.currentCustomerID == 61) {
       if(GameplayConstants.totalStars >= GameConstants.StarCountForPage04){
-				endStreetText.text = custResult + " 'Capitol Valley'!";
+				endStreetText.text = moreClientsTxt + " 'Capitol Valley'!";
         streetEndPopup.SetActive (true);
       } else {
         noStarsStreetEndStarCount.text = GameConstants.StarCountForPage04.ToString();
@@ -811,7 +811,7 @@ public class GameOver : MonoBehaviour
       }
     }else if(GameplayConstants.currentCustomerID == 81) {
       if(GameplayConstants.totalStars >= GameConstants.StarCountForPage05){
-				endStreetText.text = custResult + " 'Palmer Hills'!";
+				endStreetText.text = moreClientsTxt + " 'Palmer Hills'!";
         streetEndPopup.SetActive (true);
       } else {
         noStarsStreetEndStarCount.text = GameConstants.StarCountForPage05.ToString();
