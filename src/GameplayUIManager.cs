@@ -49,7 +49,7 @@ public class GameplayUIManager : MonoBehaviour
 
     bool isHintsOpen;
 
-    int val;
+    int customerIndex;
     public SpriteRenderer penTank;
 
     //popup messages
@@ -109,11 +109,11 @@ public class GameplayUIManager : MonoBehaviour
         isSaveImageActive = false;
 
         // Customer IDs are 1-based, while allCustomers is indexed from 0.
-        val = GameplayConstants.currentCustomerID - 1;
+        customerIndex = GameplayConstants.currentCustomerID - 1;
                 
         // The colors title is shown only when this customer has at least one palette ID to use. A
         // null list and an empty list both hide it.
-        if(GameplayConstants.allCustomers[val].colorPaletteID_To_Use != null && GameplayConstants.allCustomers[val].colorPaletteID_To_Use.Count > 0)
+        if(GameplayConstants.allCustomers[customerIndex].colorPaletteID_To_Use != null && GameplayConstants.allCustomers[customerIndex].colorPaletteID_To_Use.Count > 0)
         {
             colorsTitle.SetActive(true);
         }
@@ -138,7 +138,7 @@ public class GameplayUIManager : MonoBehaviour
         MoPubManager.onAdLoadedEvent -= _AdLoadEvent;
     }
 
-    public void _AdLoadEvent(float f)
+    public void _AdLoadEvent(float height)
     {
         // A banner that loads while the gameplay object is active is hidden straight away, so it
         // does not cover the coloring view. The free play end screen turns it back on itself.
@@ -160,8 +160,8 @@ public class GameplayUIManager : MonoBehaviour
         ToggleMemoryHintsButton(GameplayConstants.allCustomers[GameplayConstants.currentCustomerID - 1].bIsDescriptionVisual);
         if(GameplayConstants.currentGameMode == GameModes.FreePlay)
         {
-            string category = GameplayConstants.currentTattoo.GetTattooCategory() + " Start - "+ GameplayConstants.currentTattoo.subCategoryID;
-            GAHelper.LogEvent(category, "User sees Start Screen of " + GameplayConstants.currentTattoo.GetTattooCategory() + " Tattoo " + GameplayConstants.currentTattoo.subCategoryID);
+            string eventName = GameplayConstants.currentTattoo.GetTattooCategory() + " Start - "+ GameplayConstants.currentTattoo.subCategoryID;
+            GAHelper.LogEvent(eventName, "User sees Start Screen of " + GameplayConstants.currentTattoo.GetTattooCategory() + " Tattoo " + GameplayConstants.currentTattoo.subCategoryID);
            
         }
         Camera.main.GetComponent<MobileTouchCamera>().enabled = true;
@@ -203,7 +203,7 @@ public class GameplayUIManager : MonoBehaviour
         if (GameplayConstants.currentGameMode == GameModes.CustomerMode)
         {
             btnHints.SetActive(true);
-            if (GameplayConstants.allCustomers[val].bIsDescriptionVisual)
+            if (GameplayConstants.allCustomers[customerIndex].bIsDescriptionVisual)
             {
                 cueLoader.LoadCue(visualCueImgHint);
             }
@@ -211,10 +211,10 @@ public class GameplayUIManager : MonoBehaviour
             {
                 
                 Texture2D tattooTextureSaved = new Texture2D(1, 1);
-                Tattoo t = TattooSaveStateManager.LoadData(GameplayConstants.currentCustomerID, gameManager.saveDataManager);
-                GameplayConstants.currentTattoo = new Tattoo(t.GetImage(), t.GetTattooCategory(), 0);
-                GameplayConstants.currentTattoo.SetTattooTransform(t.GetTattooTransform());
-                GameplayConstants.currentTattoo.subCategoryID = t.subCategoryID;
+                Tattoo savedTattoo = TattooSaveStateManager.LoadData(GameplayConstants.currentCustomerID, gameManager.saveDataManager);
+                GameplayConstants.currentTattoo = new Tattoo(savedTattoo.GetImage(), savedTattoo.GetTattooCategory(), 0);
+                GameplayConstants.currentTattoo.SetTattooTransform(savedTattoo.GetTattooTransform());
+                GameplayConstants.currentTattoo.subCategoryID = savedTattoo.subCategoryID;
                 GameplayConstants.isTattooPlaced = true;
                 GameplayConstants.isGamePaused = false;
 
@@ -250,11 +250,11 @@ public class GameplayUIManager : MonoBehaviour
             if (TattooSaveStateManager.DataExists(GameplayConstants.currentTattoo.GetTattooCategory(), GameplayConstants.currentTattoo.subCategoryID))
             {
                 Texture2D tattooTextureSaved = new Texture2D(1, 1);
-                Tattoo t = TattooSaveStateManager.LoadData(GameplayConstants.currentTattoo.GetTattooCategory(), GameplayConstants.currentTattoo.subCategoryID);
-                GameplayConstants.currentTattoo = new Tattoo(t.GetImage(), t.GetTattooCategory(), 0);
+                Tattoo savedTattoo = TattooSaveStateManager.LoadData(GameplayConstants.currentTattoo.GetTattooCategory(), GameplayConstants.currentTattoo.subCategoryID);
+                GameplayConstants.currentTattoo = new Tattoo(savedTattoo.GetImage(), savedTattoo.GetTattooCategory(), 0);
                 gameManager.bodyManage.SetBody(GameplayConstants.allCustomers[GameplayConstants.currentFreeplayBodyID].bodCat, GameplayConstants.allCustomers[GameplayConstants.currentFreeplayBodyID].ethnic, GameplayConstants.allCustomers[GameplayConstants.currentFreeplayBodyID].gender);
-                GameplayConstants.currentTattoo.SetTattooTransform(t.GetTattooTransform());
-                GameplayConstants.currentTattoo.subCategoryID = t.subCategoryID;                
+                GameplayConstants.currentTattoo.SetTattooTransform(savedTattoo.GetTattooTransform());
+                GameplayConstants.currentTattoo.subCategoryID = savedTattoo.subCategoryID;                
                 gameManager.PlaceTattooWithTransforms(GameplayConstants.currentTattoo.GetImage(), GameplayConstants.currentTattoo.GetTattooCategory(), GameplayConstants.currentTattoo.subCategoryID, GameplayConstants.currentTattoo.GetTattooTransform());
 
             }
@@ -304,176 +304,176 @@ public class GameplayUIManager : MonoBehaviour
 /// </summary>
 Vector2 GetPosition()
 {
-    int custID = GameplayConstants.currentCustomerID - 1;
+    int customerIndex = GameplayConstants.currentCustomerID - 1;
     BodyPartCategories bodyCategory = GameplayConstants.currentBody.GetBodyPartCategory();
-    Vector2 scale = new Vector2();
+    Vector2 position = new Vector2();
     switch (bodyCategory)
     {
         case BodyPartCategories.Arm:
             if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Animal)
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale = new Vector2(-1.93f, -0.97f);
+                    position = new Vector2(-1.93f, -0.97f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.68f, -0.97f);
+                    position = new Vector2(-1.68f, -0.97f);
                 }
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Bird)
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale = new Vector2(-2f, -1f);
+                    position = new Vector2(-2f, -1f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.75f, -1f);
+                    position = new Vector2(-1.75f, -1f);
                 }
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Butterfly)
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale = new Vector2(-2f, -1f);
+                    position = new Vector2(-2f, -1f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.75f, -1f);
+                    position = new Vector2(-1.75f, -1f);
                 }
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Fantasy)
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale = new Vector2(-1.93f, -0.97f);
+                    position = new Vector2(-1.93f, -0.97f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.68f, -0.97f);
+                    position = new Vector2(-1.68f, -0.97f);
                 }                        
             }
             else if(GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Flower)
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale =new Vector2(-1.75f,-0.84f);
+                    position =new Vector2(-1.75f,-0.84f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.5f,-0.84f);
+                    position = new Vector2(-1.5f,-0.84f);
                 }  
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Geometry)
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale = new Vector2(-2f, -1f);
+                    position = new Vector2(-2f, -1f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.75f, -1f);
+                    position = new Vector2(-1.75f, -1f);
                 }
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Heart)
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale = new Vector2(-2f, -1f);
+                    position = new Vector2(-2f, -1f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.75f, -1f);
+                    position = new Vector2(-1.75f, -1f);
                 }
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.MarineLife)
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale = new Vector2(-2f, -1f);
+                    position = new Vector2(-2f, -1f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.75f, -1f);
+                    position = new Vector2(-1.75f, -1f);
                 }
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Skull)
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale = new Vector2(-2f, -1f);
+                    position = new Vector2(-2f, -1f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.75f, -1f);
+                    position = new Vector2(-1.75f, -1f);
                 }
             }
             else
             {
-                if (GameplayConstants.allCustomers[custID].gender == CustomerGender.Male)
+                if (GameplayConstants.allCustomers[customerIndex].gender == CustomerGender.Male)
                 {
-                    scale = new Vector2(-1.93f, -0.97f);
+                    position = new Vector2(-1.93f, -0.97f);
                 }
                 else
                 {
-                    scale = new Vector2(-1.68f, -0.97f);
+                    position = new Vector2(-1.68f, -0.97f);
                 }
             }
             break;
         case BodyPartCategories.Back:
-            scale = new Vector2(-1f, -0.5f);
+            position = new Vector2(-1f, -0.5f);
             break;
         case BodyPartCategories.Leg:
             if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Animal)
             {
-                scale = new Vector2(-1.75f, -0.6f);
+                position = new Vector2(-1.75f, -0.6f);
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Bird)
             {
-                scale = new Vector2(-1.75f, -0.6f);
+                position = new Vector2(-1.75f, -0.6f);
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Butterfly)
             {
-                scale = new Vector2(-1.75f, -0.6f);
+                position = new Vector2(-1.75f, -0.6f);
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Fantasy)
             {
-                scale = new Vector2(-2f, -1f);
+                position = new Vector2(-2f, -1f);
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Flower)
             {
-                scale = new Vector2(-1.75f, -0.6f);
+                position = new Vector2(-1.75f, -0.6f);
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Geometry)
             {
-                scale = new Vector2(-2f, -1f);
+                position = new Vector2(-2f, -1f);
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Heart)
             {
-                scale = new Vector2(-2f, -1f);
+                position = new Vector2(-2f, -1f);
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.MarineLife)
             {
-                scale = new Vector2(-2f, -1f);
+                position = new Vector2(-2f, -1f);
             }
             else if (GameplayConstants.currentTattoo.GetTattooCategory() == TattooCategories.Skull)
             {
-                scale = new Vector2(-1.75f, -0.6f);
+                position = new Vector2(-1.75f, -0.6f);
             }
             else
             {
-                scale = new Vector2(-1.75f, -0.6f);
+                position = new Vector2(-1.75f, -0.6f);
             }
             break;
         case BodyPartCategories.LowerBack:
-            scale = new Vector2(-1f, -0.5f);
+            position = new Vector2(-1f, -0.5f);
             break;
         default:
-            scale = new Vector2(-2f, -1f);
+            position = new Vector2(-2f, -1f);
             break;
     }
-    return scale;
+    return position;
 }
 
 void setColorMode(bool isPen)
@@ -660,11 +660,11 @@ public void ToggleColorMode()
         BringColorPaletteUp(true);
         colorSelectionSprite.gameObject.SetActive(false);
 
-        Transform t = colorPanels[panelID - 1].transform.GetChild(0);
-        colorSelector = t.GetComponent<ColorSelections>();
+        Transform firstSwatch = colorPanels[panelID - 1].transform.GetChild(0);
+        colorSelector = firstSwatch.GetComponent<ColorSelections>();
         colorSelector.GetColor("A");
 
-        ShowColorSelection(t.GetComponent<Image>());
+        ShowColorSelection(firstSwatch.GetComponent<Image>());
 
     }
     /// <summary>
@@ -755,9 +755,9 @@ public void ToggleColorMode()
         // level.
         hintCount++;
         isHintsOpen = true;
-        int val = GameplayConstants.currentCustomerID - 1;
+        int customerIndex = GameplayConstants.currentCustomerID - 1;
        
-        if (GameplayConstants.allCustomers[val].bIsDescriptionVisual)
+        if (GameplayConstants.allCustomers[customerIndex].bIsDescriptionVisual)
         {
             hintsPopupVisual.SetActive(true);
         }
