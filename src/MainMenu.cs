@@ -355,15 +355,15 @@ public class MainMenu : MonoBehaviour
 
 	void AskLocationPermission()
 	{
-		string[] AskLocationPermission = {
+		string[] permissions = {
 			"android.permission.ACCESS_COARSE_LOCATION"
 		};
 
-		Debug.Log("Location Rationale: " + EtceteraAndroid.shouldShowRequestPermissionRationale(AskLocationPermission[0]));
+		Debug.Log("Location Rationale: " + EtceteraAndroid.shouldShowRequestPermissionRationale(permissions[0]));
 		GAHelper.LogEvent("Ad Permission - Popup", "Ad Permission Popup Shown");
 		// All four branches show the same permission popup whenever coarse location is not
 		// granted. Only the first branch records that the player has been asked.
-		if (!EtceteraAndroid.checkSelfPermission(AskLocationPermission[0]) && !GameConstants.askLocationPermission && !EtceteraAndroid.shouldShowRequestPermissionRationale(AskLocationPermission[0]))
+		if (!EtceteraAndroid.checkSelfPermission(permissions[0]) && !GameConstants.askLocationPermission && !EtceteraAndroid.shouldShowRequestPermissionRationale(permissions[0]))
 		{
 
 			GameConstants.askLocationPermission = true;
@@ -381,7 +381,7 @@ public class MainMenu : MonoBehaviour
 			IspermissioinPopUpActive = true;
 		
 		}
-		else if (!EtceteraAndroid.checkSelfPermission(AskLocationPermission[0]) && GameConstants.askLocationPermission && EtceteraAndroid.shouldShowRequestPermissionRationale(AskLocationPermission[0]))
+		else if (!EtceteraAndroid.checkSelfPermission(permissions[0]) && GameConstants.askLocationPermission && EtceteraAndroid.shouldShowRequestPermissionRationale(permissions[0]))
 		{
 
 			PermissionsPopupScript.popupName = PermissionPopups.Location;
@@ -393,7 +393,7 @@ public class MainMenu : MonoBehaviour
 			IspermissioinPopUpActive = true;
 
 		}
-		else if (!EtceteraAndroid.checkSelfPermission(AskLocationPermission[0]) && !GameConstants.askLocationPermission && EtceteraAndroid.shouldShowRequestPermissionRationale(AskLocationPermission[0]))
+		else if (!EtceteraAndroid.checkSelfPermission(permissions[0]) && !GameConstants.askLocationPermission && EtceteraAndroid.shouldShowRequestPermissionRationale(permissions[0]))
 		{
 
 			PermissionsPopupScript.popupName = PermissionPopups.Location;
@@ -405,7 +405,7 @@ public class MainMenu : MonoBehaviour
 
 			IspermissioinPopUpActive = true;
 		}
-		else if (!EtceteraAndroid.checkSelfPermission(AskLocationPermission[0]) && GameConstants.askLocationPermission && !EtceteraAndroid.shouldShowRequestPermissionRationale(AskLocationPermission[0]))
+		else if (!EtceteraAndroid.checkSelfPermission(permissions[0]) && GameConstants.askLocationPermission && !EtceteraAndroid.shouldShowRequestPermissionRationale(permissions[0]))
 		{
 
 			PermissionsPopupScript.popupName = PermissionPopups.Location;
@@ -620,9 +620,9 @@ public class MainMenu : MonoBehaviour
 	
 	void HighlightStreets()
 	{
-		foreach (Button eachOb in streetButtons)
+		foreach (Button streetButton in streetButtons)
 		{
-			eachOb.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
+			streetButton.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
 		}
 		// The highlighted street follows bands of 20 attended customers: 0–19 is street 1, 20–39
 		// street 2, and so on. If the band's street is still locked, the previous street is
@@ -908,12 +908,12 @@ public class MainMenu : MonoBehaviour
 
 	public void Customer(int customerID)
 	{
-		int starCount = 0;
+		int attendedCount = 0;
 
-		starCount = GameplayConstants.totalCustomersAttendedAtleastOnce;
+		attendedCount = GameplayConstants.totalCustomersAttendedAtleastOnce;
 		// Only the next unattended customer and those before it can be opened. For example, with 5
 		// customers attended, IDs 1 to 6 open and ID 7 shows the lock popup.
-		if (customerID <= (starCount + 1))
+		if (customerID <= (attendedCount + 1))
 		{
 			// A customer with saved progress skips the intro card and loads straight into the
 			// scene.
@@ -945,18 +945,18 @@ public class MainMenu : MonoBehaviour
 		ScenesManager.OpenScene(GameScenes.Loading);
 	}
 
-	public void FreePlayChooseCategory(int i)
+	public void FreePlayChooseCategory(int categoryIndex)
 	{
 		// The event name comes from the enum member name, so renaming a category changes the
 		// analytics event.
-		string eventName = "Select " + ((TattooCategories)i).ToString();
+		string eventName = "Select " + ((TattooCategories)categoryIndex).ToString();
 		GAHelper.LogEvent(eventName, "Tap On Skulls in Free Style");
 
 		Pagination.SetActive(false);
 		GameplayConstants.currentGameMode = GameModes.FreePlay;
-		TattooCategories n = (TattooCategories)i;
-		freePlayCurrentTattooCategory = n;
-		switch (n)
+		TattooCategories category = (TattooCategories)categoryIndex;
+		freePlayCurrentTattooCategory = category;
+		switch (category)
 		{
 			case TattooCategories.Animal:
 				ToggleSubScreens(MainMenuSubScreensEnum.FreePlayAnimals);
@@ -1112,15 +1112,15 @@ public class MainMenu : MonoBehaviour
 
 	void ManagePopups(int starsForNextPage, int currentPageCustomerCount)
 	{
-		int starCount = 100;
+		int attendedCount = 100;
 
 		// The starting value of 100 is always overwritten here.
-		starCount = GameplayConstants.totalCustomersAttendedAtleastOnce;
+		attendedCount = GameplayConstants.totalCustomersAttendedAtleastOnce;
 
 		// Two conditions give the "need more stars" popup: too few stars with customers still to
 		// serve on this page, or too few stars with the page complete. Enough stars with customers
 		// left gives the "finish customers" popup. Enough stars and a complete page shows nothing.
-		if (GameplayConstants.totalStars < starsForNextPage && starCount <= currentPageCustomerCount)
+		if (GameplayConstants.totalStars < starsForNextPage && attendedCount <= currentPageCustomerCount)
 		{
 			popupMoreClientStarsRequired.SetActive(true);
 			string eventName = "Not Enough Stars";
@@ -1128,14 +1128,14 @@ public class MainMenu : MonoBehaviour
 		}
 
 		else
-			if (GameplayConstants.totalStars >= starsForNextPage && starCount < currentPageCustomerCount)
+			if (GameplayConstants.totalStars >= starsForNextPage && attendedCount < currentPageCustomerCount)
 			{
 				popupCompleteCustomers.SetActive(true);
 				string eventName = "Customers Not Attended";
 				GAHelper.LogEvent(eventName, "Tapped Next");
 			}
 			else
-				if (GameplayConstants.totalStars < starsForNextPage && starCount >= currentPageCustomerCount)
+				if (GameplayConstants.totalStars < starsForNextPage && attendedCount >= currentPageCustomerCount)
 				{
 					popupMoreClientStarsRequired.SetActive(true);
 					string eventName = "Not Enough Stars";
