@@ -822,8 +822,7 @@ public class GameOver : MonoBehaviour
   }
 
   private bool IfFailssNextCustomerSetRequirement(){
-		bool isFail = false;
-		return isFail;
+		return false;
   }
 
   //endstreet

@@ -1123,23 +1123,20 @@ public class MainMenu : MonoBehaviour
 		if (GameplayConstants.totalStars < starsForNextPage && attendedCount <= currentPageCustomerCount)
 		{
 			popupMoreClientStarsRequired.SetActive(true);
-			string eventName = "Not Enough Stars";
-			GAHelper.LogEvent(eventName, "Tapped More Customers");
+			GAHelper.LogEvent("Not Enough Stars", "Tapped More Customers");
 		}
 
 		else
 			if (GameplayConstants.totalStars >= starsForNextPage && attendedCount < currentPageCustomerCount)
 			{
 				popupCompleteCustomers.SetActive(true);
-				string eventName = "Customers Not Attended";
-				GAHelper.LogEvent(eventName, "Tapped Next");
+				GAHelper.LogEvent("Customers Not Attended", "Tapped Next");
 			}
 			else
 				if (GameplayConstants.totalStars < starsForNextPage && attendedCount >= currentPageCustomerCount)
 				{
 					popupMoreClientStarsRequired.SetActive(true);
-					string eventName = "Not Enough Stars";
-					GAHelper.LogEvent(eventName, "Tapped More Customers");
+					GAHelper.LogEvent("Not Enough Stars", "Tapped More Customers");
 				}
 	}
 
