@@ -175,8 +175,7 @@ public class Scoring : MonoBehaviour {
 		List<TattooCategories> qualifyingTattoos = new List<TattooCategories> ();
 		tattooQualifier.TattooQualifyingCategories(ctgryUsed, tattooIDUsed, out qualifyingTattoos);
 
-		int customerID = GameplayConstants.currentCustomerID-1;
-		CustomerDataClass selectedCustomer = GameplayConstants.allCustomers[customerID];
+		CustomerDataClass selectedCustomer = GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1];
 
 		float finalScore = 0;
 		int paletteUsedCount = palettesUsed.Count;
@@ -294,7 +293,7 @@ public class Scoring : MonoBehaviour {
 				{
 					calculatedTattooScore = colorPaletteScoringBaseArray[tattooIDUsed-1];
 					calculatedTattooScore /= baseValue;
-					tattooScorePercent = (int)(100);
+					tattooScorePercent = 100;
 					calculatedTattooScore = 2.5f;
 				}
 				else
@@ -319,8 +318,7 @@ public class Scoring : MonoBehaviour {
 	{
 		List<TattooCategories> qualifyingTattoos = new List<TattooCategories> ();
 		tattooQualifier.TattooQualifyingCategories(ctgryUsed, tattooIDUsed, out qualifyingTattoos);
-		int customerID = GameplayConstants.currentCustomerID-1;
-		CustomerDataClass selectedCustomer = GameplayConstants.allCustomers[customerID];
+		CustomerDataClass selectedCustomer = GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1];
 
 		int pointsUsedCount = colorsUsed.Count;
 
@@ -338,8 +336,7 @@ public class Scoring : MonoBehaviour {
 				selectedCustomer.shadeID_To_Use[i].Sort();
 				for(int j=0; j<selectedCustomer.shadeID_To_Use[i].Count; j++)
 				{
-					string key = i.ToString() +"-"+selectedCustomer.shadeID_To_Use[i][j];
-					colorsToUseInFormattedForm.Add (key);
+					colorsToUseInFormattedForm.Add (i.ToString() +"-"+selectedCustomer.shadeID_To_Use[i][j]);
 				}
 			}
 		}//reading colors to use in formatted form
@@ -351,8 +348,7 @@ public class Scoring : MonoBehaviour {
 				colorsUsed[i].Sort();
 				for(int j=0; j<colorsUsed[i].Count; j++)
 				{
-					string key = i.ToString() +"-"+colorsUsed[i][j];
-					colorsUsedInFormattedForm.Add (key);
+					colorsUsedInFormattedForm.Add (i.ToString() +"-"+colorsUsed[i][j]);
 				}
 			}
 		}//reading used colors in formatted form
