@@ -172,8 +172,8 @@ public class Scoring : MonoBehaviour {
 
 	private float GetScore(TattooCategories ctgryUsed, int tattooIDUsed, List<int> palettesUsed, Dictionary<int, List<string>> colorsUsed)
 	{
-		List<TattooCategories> qualifyingTattoos = new List<TattooCategories> ();
-		tattooQualifier.TattooQualifyingCategories(ctgryUsed, tattooIDUsed, out qualifyingTattoos);
+		List<TattooCategories> qualifyingCategories = new List<TattooCategories> ();
+		tattooQualifier.TattooQualifyingCategories(ctgryUsed, tattooIDUsed, out qualifyingCategories);
 
 		CustomerDataClass selectedCustomer = GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1];
 
@@ -209,7 +209,7 @@ public class Scoring : MonoBehaviour {
 		}
 		// A category that neither matches nor qualifies scores a flat 0.31, the lowest score that
 		// still earns one star.
-		if(ctgryUsed != selectedCustomer.ctgry && !qualifyingTattoos.Contains(selectedCustomer.ctgry))
+		if(ctgryUsed != selectedCustomer.ctgry && !qualifyingCategories.Contains(selectedCustomer.ctgry))
 		{
 			tattooScorePercent = 10;
 			colorScorePercent = 0;
@@ -278,7 +278,7 @@ public class Scoring : MonoBehaviour {
 
 			//.........for tattoos..........//
 			float calculatedTattooScore = 0;
-			if(ctgryUsed != selectedCustomer.ctgry && qualifyingTattoos.Contains(selectedCustomer.ctgry))
+			if(ctgryUsed != selectedCustomer.ctgry && qualifyingCategories.Contains(selectedCustomer.ctgry))
 			{
 				// A qualifying but different category earns half the tattoo share: 0.5 ratio, 50
 				// percent, 1.25 points.
@@ -316,11 +316,11 @@ public class Scoring : MonoBehaviour {
 
 	float GetScore(TattooCategories ctgryUsed, int tattooIDUsed, Dictionary<int, List<string>> colorsUsed)
 	{
-		List<TattooCategories> qualifyingTattoos = new List<TattooCategories> ();
-		tattooQualifier.TattooQualifyingCategories(ctgryUsed, tattooIDUsed, out qualifyingTattoos);
+		List<TattooCategories> qualifyingCategories = new List<TattooCategories> ();
+		tattooQualifier.TattooQualifyingCategories(ctgryUsed, tattooIDUsed, out qualifyingCategories);
 		CustomerDataClass selectedCustomer = GameplayConstants.allCustomers[GameplayConstants.currentCustomerID-1];
 
-		int pointsUsedCount = colorsUsed.Count;
+		int paletteUsedCount = colorsUsed.Count;
 
 		int colorsToUseCount = selectedCustomer.colorPaletteID_To_Use.Count;
 
@@ -367,7 +367,7 @@ public class Scoring : MonoBehaviour {
 		float totalPossiblePoints = divisionBaseArray[sumOfColorsToUse];
 
 		//tattoo match; a qualifying category goes on to the credit below
-		if(ctgryUsed != selectedCustomer.ctgry && !qualifyingTattoos.Contains(selectedCustomer.ctgry))
+		if(ctgryUsed != selectedCustomer.ctgry && !qualifyingCategories.Contains(selectedCustomer.ctgry))
 		{
 			tattooScorePercent = 10;
 			colorScorePercent = 0;
@@ -415,7 +415,7 @@ public class Scoring : MonoBehaviour {
 		//scorring for tattoo category shall be happening here
 		float calculatedTattooScore = 0;
 
-		if(ctgryUsed != selectedCustomer.ctgry && qualifyingTattoos.Contains(selectedCustomer.ctgry))
+		if(ctgryUsed != selectedCustomer.ctgry && qualifyingCategories.Contains(selectedCustomer.ctgry))
 		{
 			calculatedTattooScore = 0;
 			calculatedTattooScore /= totalPossiblePoints;
@@ -432,7 +432,7 @@ public class Scoring : MonoBehaviour {
 		if(calculatedTattooScore != 0)
 		{
 			float finalScore = calculatedColorScore+calculatedTattooScore;
-			if(pointsUsedCount > colorsToUseInFormattedForm.Count || noOfColorsFound > sumOfColorsToUse)
+			if(paletteUsedCount > colorsToUseInFormattedForm.Count || noOfColorsFound > sumOfColorsToUse)
 			{
 				finalScore -=  punishValueForMoreColors;
 			}
