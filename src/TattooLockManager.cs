@@ -268,14 +268,14 @@ public class TattooLockManager : MonoBehaviour {
 	/// left.
 	/// </summary>
 	public static void RecieveVideoRewardTattooUnlock(){
-		int[] arr;
+		int[] videosRemain;
 		int remaining = 0;
 		switch (currentChosenCategory) {
 		case TattooCategories.Animal:
-			arr = GameplayConstants.AnimalVideoRemain;
+			videosRemain = GameplayConstants.AnimalVideoRemain;
 			// currentChosenID starts at 0 in a fresh session. A reward arriving before any popup
 			// was shown would index -1 and throw.
-			remaining = arr [currentChosenID - 1];
+			remaining = videosRemain [currentChosenID - 1];
 			if (remaining > 0) {
 				// For example, remaining 2 becomes 1 and nothing unlocks yet. Remaining 1 becomes
 				// 0 and the tattoo unlocks.
@@ -287,12 +287,12 @@ public class TattooLockManager : MonoBehaviour {
 			}
 			// The array is written back through the property rather than only changed in place.
 			// That way any logic in the GameplayConstants setter runs for the new value.
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.AnimalVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.AnimalVideoRemain = videosRemain;
 			break;
 		case TattooCategories.Bird:
-			arr = GameplayConstants.BirdVideoRemain;
-			remaining = arr [currentChosenID - 1];
+			videosRemain = GameplayConstants.BirdVideoRemain;
+			remaining = videosRemain [currentChosenID - 1];
 			if (remaining > 0) {
 				remaining--;
 			}
@@ -300,12 +300,12 @@ public class TattooLockManager : MonoBehaviour {
 				remaining = 0;
 				UnlockTattoo (currentChosenCategory, currentChosenID);
 			}
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.BirdVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.BirdVideoRemain = videosRemain;
 			break;
 		case TattooCategories.Butterfly:
-			arr = GameplayConstants.ButterflyVideoRemain;
-			remaining = arr [currentChosenID - 1];
+			videosRemain = GameplayConstants.ButterflyVideoRemain;
+			remaining = videosRemain [currentChosenID - 1];
 			if (remaining > 0) {
 				remaining--;
 			}
@@ -313,12 +313,12 @@ public class TattooLockManager : MonoBehaviour {
 				remaining = 0;
 				UnlockTattoo (currentChosenCategory, currentChosenID);
 			}
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.ButterflyVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.ButterflyVideoRemain = videosRemain;
 			break;
 		case TattooCategories.Fantasy:
-			arr = GameplayConstants.FantasyVideoRemain;
-			remaining = arr [currentChosenID - 1];
+			videosRemain = GameplayConstants.FantasyVideoRemain;
+			remaining = videosRemain [currentChosenID - 1];
 			if (remaining > 0) {
 				remaining--;
 			}
@@ -326,12 +326,12 @@ public class TattooLockManager : MonoBehaviour {
 				remaining = 0;
 				UnlockTattoo (currentChosenCategory, currentChosenID);
 			}
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.FantasyVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.FantasyVideoRemain = videosRemain;
 			break;
 		case TattooCategories.Flower:
-			arr = GameplayConstants.FlowerVideoRemain;
-			remaining = arr[currentChosenID - 1];
+			videosRemain = GameplayConstants.FlowerVideoRemain;
+			remaining = videosRemain[currentChosenID - 1];
 			if (remaining > 0) {
 				remaining--;
 			}
@@ -339,12 +339,12 @@ public class TattooLockManager : MonoBehaviour {
 				remaining = 0;
 				UnlockTattoo (currentChosenCategory, currentChosenID);
 			}
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.FlowerVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.FlowerVideoRemain = videosRemain;
 			break;
 		case TattooCategories.Geometry:
-			arr = GameplayConstants.GeometryVideoRemain;
-			remaining = arr [currentChosenID - 1];
+			videosRemain = GameplayConstants.GeometryVideoRemain;
+			remaining = videosRemain [currentChosenID - 1];
 			if (remaining > 0) {
 				remaining--;
 			}
@@ -352,12 +352,12 @@ public class TattooLockManager : MonoBehaviour {
 				remaining = 0;
 				UnlockTattoo (currentChosenCategory, currentChosenID);
 			}
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.GeometryVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.GeometryVideoRemain = videosRemain;
 			break;
 		case TattooCategories.Heart:
-			arr = GameplayConstants.HeartVideoRemain;
-			remaining = arr [currentChosenID - 1];
+			videosRemain = GameplayConstants.HeartVideoRemain;
+			remaining = videosRemain [currentChosenID - 1];
 			if (remaining > 0) {
 				remaining--;
 			}
@@ -365,12 +365,12 @@ public class TattooLockManager : MonoBehaviour {
 				remaining = 0;
 				UnlockTattoo (currentChosenCategory, currentChosenID);
 			}
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.HeartVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.HeartVideoRemain = videosRemain;
 			break;
 		case TattooCategories.MarineLife:
-			arr = GameplayConstants.MarineLifeVideoRemain;
-			remaining = arr [currentChosenID - 1];
+			videosRemain = GameplayConstants.MarineLifeVideoRemain;
+			remaining = videosRemain [currentChosenID - 1];
 			if (remaining > 0) {
 				remaining--;
 			}
@@ -378,12 +378,12 @@ public class TattooLockManager : MonoBehaviour {
 				remaining = 0;
 				UnlockTattoo (currentChosenCategory, currentChosenID);
 			}
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.MarineLifeVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.MarineLifeVideoRemain = videosRemain;
 			break;
 		case TattooCategories.Skull:
-			arr = GameplayConstants.SkullVideoRemain;
-			remaining = arr [currentChosenID - 1];
+			videosRemain = GameplayConstants.SkullVideoRemain;
+			remaining = videosRemain [currentChosenID - 1];
 			if (remaining > 0) {
 				remaining--;
 			}
@@ -391,12 +391,12 @@ public class TattooLockManager : MonoBehaviour {
 				remaining = 0;
 				UnlockTattoo (currentChosenCategory, currentChosenID);
 			}
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.SkullVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.SkullVideoRemain = videosRemain;
 			break;
 		case TattooCategories.Tribal:
-			arr = GameplayConstants.TribalVideoRemain;
-			remaining = arr [currentChosenID - 1];
+			videosRemain = GameplayConstants.TribalVideoRemain;
+			remaining = videosRemain [currentChosenID - 1];
 			if (remaining > 0) {
 				remaining--;
 			}
@@ -404,8 +404,8 @@ public class TattooLockManager : MonoBehaviour {
 				remaining = 0;
 				UnlockTattoo (currentChosenCategory, currentChosenID);
 			}
-			arr [currentChosenID - 1] = remaining;
-			GameplayConstants.TribalVideoRemain = arr;
+			videosRemain [currentChosenID - 1] = remaining;
+			GameplayConstants.TribalVideoRemain = videosRemain;
 			break;
 		}
 		// There is no space before "Unlock", so the id reads like "Animal Tattoo No 3Unlock".
@@ -424,56 +424,56 @@ public class TattooLockManager : MonoBehaviour {
 	static void UnlockTattoo(TattooCategories ctgry, int id){
 		switch (ctgry) {
 		case TattooCategories.Animal:
-			// The first case declares arr, and the later cases reuse it, as C# switch sections
+			// The first case declares lockedFlags, and the later cases reuse it, as C# switch sections
 			// allow.
-			bool[] arr = GameplayConstants.AnimalLocked;
-			arr [id - 1] = false;
-			GameplayConstants.AnimalLocked = arr;
+			bool[] lockedFlags = GameplayConstants.AnimalLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.AnimalLocked = lockedFlags;
 			break;
 		case TattooCategories.Bird:
-			arr = GameplayConstants.BirdLocked;
-			arr [id - 1] = false;
-			GameplayConstants.BirdLocked = arr;
+			lockedFlags = GameplayConstants.BirdLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.BirdLocked = lockedFlags;
 			break;
 		case TattooCategories.Butterfly:
-			arr = GameplayConstants.ButterflyLocked;
-			arr [id - 1] = false;
-			GameplayConstants.ButterflyLocked = arr;
+			lockedFlags = GameplayConstants.ButterflyLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.ButterflyLocked = lockedFlags;
 			break;
 		case TattooCategories.Fantasy:
-			arr = GameplayConstants.FantasyLocked;
-			arr [id - 1] = false;
-			GameplayConstants.FantasyLocked = arr;
+			lockedFlags = GameplayConstants.FantasyLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.FantasyLocked = lockedFlags;
 			break;
 		case TattooCategories.Flower:
-			arr = GameplayConstants.FlowerLocked;
-			arr [id - 1] = false;
-			GameplayConstants.FlowerLocked = arr;
+			lockedFlags = GameplayConstants.FlowerLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.FlowerLocked = lockedFlags;
 			break;
 		case TattooCategories.Geometry:
-			arr = GameplayConstants.GeometryLocked;
-			arr [id - 1] = false;
-			GameplayConstants.GeometryLocked = arr;
+			lockedFlags = GameplayConstants.GeometryLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.GeometryLocked = lockedFlags;
 			break;
 		case TattooCategories.Heart:
-			arr = GameplayConstants.HeartLocked;
-			arr [id - 1] = false;
-			GameplayConstants.HeartLocked = arr;
+			lockedFlags = GameplayConstants.HeartLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.HeartLocked = lockedFlags;
 			break;
 		case TattooCategories.MarineLife:
-			arr = GameplayConstants.MarineLocked;
-			arr [id - 1] = false;
-			GameplayConstants.MarineLocked = arr;
+			lockedFlags = GameplayConstants.MarineLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.MarineLocked = lockedFlags;
 			break;
 		case TattooCategories.Skull:
-			arr = GameplayConstants.SkullLocked;
-			arr [id - 1] = false;
-			GameplayConstants.SkullLocked = arr;
+			lockedFlags = GameplayConstants.SkullLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.SkullLocked = lockedFlags;
 			break;
 		case TattooCategories.Tribal:
-			arr = GameplayConstants.TribalLocked;
-			arr [id - 1] = false;
-			GameplayConstants.TribalLocked = arr;
+			lockedFlags = GameplayConstants.TribalLocked;
+			lockedFlags [id - 1] = false;
+			GameplayConstants.TribalLocked = lockedFlags;
 			break;
 		}
 	}
