@@ -123,7 +123,7 @@ public class CustomerDataLoader : MonoBehaviour {
                 // datas[1] and throws.
                 string[] datas = val.Split(new char[]{'-'},StringSplitOptions.RemoveEmptyEntries);
                 int colorIDAssciatedWithShadeID = 0;
-                colorIDAssciatedWithShadeID = int.Parse(datas[0].ToString());
+                colorIDAssciatedWithShadeID = int.Parse(datas[0]);
                 if(GameplayConstants.allCustomers [i].shadeID_To_Use.ContainsKey(colorIDAssciatedWithShadeID)){
 
                     List<string> shadeValues = GameplayConstants.allCustomers [i].shadeID_To_Use [colorIDAssciatedWithShadeID];
