@@ -39,198 +39,198 @@ public class FetchInterstitialLinkData : MonoBehaviour
                 // TryParse sets its out argument to 0 when it fails, so the seeded default is only
                 // a starting value. The real fallback is that the constant is written only when
                 // parsing succeeds.
-                int valueConverter = GameConstants.interstitialTimer;
+                int interstitialTimer = GameConstants.interstitialTimer;
 
                 if (jsonData["interstitial_timer"] != null)
                 {
                     // The value is cast to string before parsing, so a numeric JSON value and a
                     // quoted value are handled the same way.
-                    bool getVal = int.TryParse((string)jsonData["interstitial_timer"], out valueConverter);
+                    bool getVal = int.TryParse((string)jsonData["interstitial_timer"], out interstitialTimer);
                     if (getVal)
-                        GameConstants.interstitialTimer = valueConverter;
+                        GameConstants.interstitialTimer = interstitialTimer;
                 }
 
-                int valueConverterFreq = GameConstants.interstitialFreq;
+                int interstitialFreq = GameConstants.interstitialFreq;
 
                 if (jsonData["interstitial_freq"] != null)
                 {
-                    bool getVal = int.TryParse((string)jsonData["interstitial_freq"], out valueConverterFreq);
+                    bool getVal = int.TryParse((string)jsonData["interstitial_freq"], out interstitialFreq);
                     if (getVal)
-                        GameConstants.interstitialFreq = valueConverterFreq;
+                        GameConstants.interstitialFreq = interstitialFreq;
                 }
 
                 /* INCREMENTAL COSTS */
 
-                float ContinuousColorControl = GameplayConstants.extraColorsPunishValue;
+                float extraColorsPunishValue = GameplayConstants.extraColorsPunishValue;
 
                 // The server sends a dotted decimal such as "1.5", read the same on every device.
-                bool TextToFloat1 = float.TryParse((string)infoData["extraColorsPunishValue"], NumberStyles.Float, CultureInfo.InvariantCulture, out ContinuousColorControl);
+                bool TextToFloat1 = float.TryParse((string)infoData["extraColorsPunishValue"], NumberStyles.Float, CultureInfo.InvariantCulture, out extraColorsPunishValue);
 
                 if (TextToFloat1)
-                    GameplayConstants.extraColorsPunishValue = ContinuousColorControl;
+                    GameplayConstants.extraColorsPunishValue = extraColorsPunishValue;
 
                 // Star thresholds for pages 02 to 13 all follow one pattern: a key that is missing
                 // or not numeric leaves the existing threshold untouched.
-                int IncrementStarControl1 = GameConstants.StarCountForPage02;
+                int starCountForPage02 = GameConstants.StarCountForPage02;
 
-                bool TextToInt2 = int.TryParse((string)infoData["StarCountForPage02"], out IncrementStarControl1);
+                bool TextToInt2 = int.TryParse((string)infoData["StarCountForPage02"], out starCountForPage02);
 
                 if (TextToInt2)
-                    GameConstants.StarCountForPage02 = IncrementStarControl1;
+                    GameConstants.StarCountForPage02 = starCountForPage02;
 
-                int IncrementStarControl2 = GameConstants.StarCountForPage03;
+                int starCountForPage03 = GameConstants.StarCountForPage03;
 
-                bool TextToInt3 = int.TryParse((string)infoData["StarCountForPage03"], out IncrementStarControl2);
+                bool TextToInt3 = int.TryParse((string)infoData["StarCountForPage03"], out starCountForPage03);
 
                 if (TextToInt3)
-                    GameConstants.StarCountForPage03 = IncrementStarControl2;
+                    GameConstants.StarCountForPage03 = starCountForPage03;
 
-                int IncrementStarControl3 = GameConstants.StarCountForPage04;
+                int starCountForPage04 = GameConstants.StarCountForPage04;
 
-                bool TextToInt4 = int.TryParse((string)infoData["StarCountForPage04"], out IncrementStarControl3);
+                bool TextToInt4 = int.TryParse((string)infoData["StarCountForPage04"], out starCountForPage04);
 
                 if (TextToInt4)
-                    GameConstants.StarCountForPage04 = IncrementStarControl3;
+                    GameConstants.StarCountForPage04 = starCountForPage04;
 
-                int IncrementStarControl4 = GameConstants.StarCountForPage05;
+                int starCountForPage05 = GameConstants.StarCountForPage05;
 
-                bool TextToInt5 = int.TryParse((string)infoData["StarCountForPage05"], out IncrementStarControl4);
+                bool TextToInt5 = int.TryParse((string)infoData["StarCountForPage05"], out starCountForPage05);
 
                 if (TextToInt5)
-                    GameConstants.StarCountForPage05 = IncrementStarControl4;
+                    GameConstants.StarCountForPage05 = starCountForPage05;
 
-                int IncrementStarControl5 = GameConstants.StarCountForPage06;
+                int starCountForPage06 = GameConstants.StarCountForPage06;
 
-                bool TextToInt6 = int.TryParse((string)infoData["StarCountForPage06"], out IncrementStarControl5);
+                bool TextToInt6 = int.TryParse((string)infoData["StarCountForPage06"], out starCountForPage06);
 
                 if (TextToInt6)
-                    GameConstants.StarCountForPage06 = IncrementStarControl5;
+                    GameConstants.StarCountForPage06 = starCountForPage06;
 
-                int IncrementStarControl6 = GameConstants.StarCountForPage07;
+                int starCountForPage07 = GameConstants.StarCountForPage07;
 
-                bool TextToInt7 = int.TryParse((string)infoData["StarCountForPage07"], out IncrementStarControl6);
+                bool TextToInt7 = int.TryParse((string)infoData["StarCountForPage07"], out starCountForPage07);
 
                 if (TextToInt7)
-                    GameConstants.StarCountForPage07 = IncrementStarControl6;
+                    GameConstants.StarCountForPage07 = starCountForPage07;
 
-                int IncrementStarControl7 = GameConstants.StarCountForPage08;
+                int starCountForPage08 = GameConstants.StarCountForPage08;
 
-                bool TextToInt8 = int.TryParse((string)infoData["StarCountForPage08"], out IncrementStarControl7);
+                bool TextToInt8 = int.TryParse((string)infoData["StarCountForPage08"], out starCountForPage08);
 
                 if (TextToInt8)
-                    GameConstants.StarCountForPage08 = IncrementStarControl7;
+                    GameConstants.StarCountForPage08 = starCountForPage08;
 
-                int IncrementStarControl8 = GameConstants.StarCountForPage09;
+                int starCountForPage09 = GameConstants.StarCountForPage09;
 
-                bool TextToInt9 = int.TryParse((string)infoData["StarCountForPage09"], out IncrementStarControl8);
+                bool TextToInt9 = int.TryParse((string)infoData["StarCountForPage09"], out starCountForPage09);
 
                 if (TextToInt9)
-                    GameConstants.StarCountForPage09 = IncrementStarControl8;
+                    GameConstants.StarCountForPage09 = starCountForPage09;
 
-                int IncrementStarControl9 = GameConstants.StarCountForPage10;
+                int starCountForPage10 = GameConstants.StarCountForPage10;
 
-                bool TextToInt10 = int.TryParse((string)infoData["StarCountForPage10"], out IncrementStarControl9);
+                bool TextToInt10 = int.TryParse((string)infoData["StarCountForPage10"], out starCountForPage10);
 
                 if (TextToInt10)
-                    GameConstants.StarCountForPage10 = IncrementStarControl9;
+                    GameConstants.StarCountForPage10 = starCountForPage10;
 
-                int IncrementStarControl10 = GameConstants.StarCountForPage11;
+                int starCountForPage11 = GameConstants.StarCountForPage11;
 
-                bool TextToInt11 = int.TryParse((string)infoData["StarCountForPage11"], out IncrementStarControl10);
+                bool TextToInt11 = int.TryParse((string)infoData["StarCountForPage11"], out starCountForPage11);
 
                 if (TextToInt11)
-                    GameConstants.StarCountForPage11 = IncrementStarControl10;
+                    GameConstants.StarCountForPage11 = starCountForPage11;
 
-                int IncrementStarControl11 = GameConstants.StarCountForPage12;
+                int starCountForPage12 = GameConstants.StarCountForPage12;
 
-                bool TextToInt12 = int.TryParse((string)infoData["StarCountForPage12"], out IncrementStarControl11);
+                bool TextToInt12 = int.TryParse((string)infoData["StarCountForPage12"], out starCountForPage12);
 
                 if (TextToInt12)
-                    GameConstants.StarCountForPage12 = IncrementStarControl11;
+                    GameConstants.StarCountForPage12 = starCountForPage12;
 
-                int IncrementStarControl12 = GameConstants.StarCountForPage13;
+                int starCountForPage13 = GameConstants.StarCountForPage13;
 
-                bool TextToInt13 = int.TryParse((string)infoData["StarCountForPage13"], out IncrementStarControl12);
+                bool TextToInt13 = int.TryParse((string)infoData["StarCountForPage13"], out starCountForPage13);
 
                 if (TextToInt13)
-                    GameConstants.StarCountForPage13 = IncrementStarControl12;
+                    GameConstants.StarCountForPage13 = starCountForPage13;
 
                 /* FREE PLAY COSTS */
-                int TattooCostReal1 = GameplayConstants.FreeplayAnimalUnlockCost;
-                int TattooCostReal2 = GameplayConstants.FreeplayBirdUnlockCost;
-                int TattooCostReal3 = GameplayConstants.FreeplayButterflyUnlockCost;
-                int TattooCostReal4 = GameplayConstants.FreeplayFantasyUnlockCost;
-                int TattooCostReal5 = GameplayConstants.FreeplayFlowerUnlockCost;
-                int TattooCostReal6 = GameplayConstants.FreeplayGeometryUnlockCost;
-                int TattooCostReal7 = GameplayConstants.FreeplayHeartUnlockCost;
-                int TattooCostReal8 = GameplayConstants.FreeplayMarineUnlockCost;
-                int TattooCostReal9 = GameplayConstants.FreeplaySkullUnlockCost;
-                int TattooCostReal10 = GameplayConstants.FreeplayTribalUnlockCost;
-                int TattooCostReal11 = GameplayConstants.FreeplayUnlockCost;
+                int animalUnlockCost = GameplayConstants.FreeplayAnimalUnlockCost;
+                int birdUnlockCost = GameplayConstants.FreeplayBirdUnlockCost;
+                int butterflyUnlockCost = GameplayConstants.FreeplayButterflyUnlockCost;
+                int fantasyUnlockCost = GameplayConstants.FreeplayFantasyUnlockCost;
+                int flowerUnlockCost = GameplayConstants.FreeplayFlowerUnlockCost;
+                int geometryUnlockCost = GameplayConstants.FreeplayGeometryUnlockCost;
+                int heartUnlockCost = GameplayConstants.FreeplayHeartUnlockCost;
+                int marineUnlockCost = GameplayConstants.FreeplayMarineUnlockCost;
+                int skullUnlockCost = GameplayConstants.FreeplaySkullUnlockCost;
+                int tribalUnlockCost = GameplayConstants.FreeplayTribalUnlockCost;
+                int freeplayUnlockCost = GameplayConstants.FreeplayUnlockCost;
 
-                bool TextToInt14 = int.TryParse((string)infoData["FPUnlockAnimal"], out TattooCostReal1);
+                bool TextToInt14 = int.TryParse((string)infoData["FPUnlockAnimal"], out animalUnlockCost);
 
                 if (TextToInt14)
-                    GameplayConstants.FreeplayAnimalUnlockCost = TattooCostReal1;
+                    GameplayConstants.FreeplayAnimalUnlockCost = animalUnlockCost;
 
-                bool TextToInt15 = int.TryParse((string)infoData["FPUnlockBird"], out TattooCostReal2);
+                bool TextToInt15 = int.TryParse((string)infoData["FPUnlockBird"], out birdUnlockCost);
 
                 if (TextToInt15)
-                    GameplayConstants.FreeplayBirdUnlockCost = TattooCostReal2;
+                    GameplayConstants.FreeplayBirdUnlockCost = birdUnlockCost;
 
-                bool TextToInt16 = int.TryParse((string)infoData["FPUnlockButterfly"], out TattooCostReal3);
+                bool TextToInt16 = int.TryParse((string)infoData["FPUnlockButterfly"], out butterflyUnlockCost);
 
                 if (TextToInt16)
-                    GameplayConstants.FreeplayButterflyUnlockCost = TattooCostReal3;
+                    GameplayConstants.FreeplayButterflyUnlockCost = butterflyUnlockCost;
 
-                bool TextToInt17 = int.TryParse((string)infoData["FPUnlockFantasy"], out TattooCostReal4);
+                bool TextToInt17 = int.TryParse((string)infoData["FPUnlockFantasy"], out fantasyUnlockCost);
 
                 if (TextToInt17)
-                    GameplayConstants.FreeplayFantasyUnlockCost = TattooCostReal4;
+                    GameplayConstants.FreeplayFantasyUnlockCost = fantasyUnlockCost;
 
-                bool TextToInt18 = int.TryParse((string)infoData["FPUnlockFlower"], out TattooCostReal5);
+                bool TextToInt18 = int.TryParse((string)infoData["FPUnlockFlower"], out flowerUnlockCost);
 
                 if (TextToInt18)
-                    GameplayConstants.FreeplayFlowerUnlockCost = TattooCostReal5;
+                    GameplayConstants.FreeplayFlowerUnlockCost = flowerUnlockCost;
 
-                bool TextToInt19 = int.TryParse((string)infoData["FPUnlockGeometry"], out TattooCostReal6);
+                bool TextToInt19 = int.TryParse((string)infoData["FPUnlockGeometry"], out geometryUnlockCost);
 
                 if (TextToInt19)
-                    GameplayConstants.FreeplayGeometryUnlockCost = TattooCostReal6;
+                    GameplayConstants.FreeplayGeometryUnlockCost = geometryUnlockCost;
 
-                bool TextToInt20 = int.TryParse((string)infoData["FPUnlockHeart"], out TattooCostReal7);
+                bool TextToInt20 = int.TryParse((string)infoData["FPUnlockHeart"], out heartUnlockCost);
 
                 if (TextToInt20)
-                    GameplayConstants.FreeplayHeartUnlockCost = TattooCostReal7;
+                    GameplayConstants.FreeplayHeartUnlockCost = heartUnlockCost;
 
-                bool TextToInt21 = int.TryParse((string)infoData["FPUnlockMarine"], out TattooCostReal8);
+                bool TextToInt21 = int.TryParse((string)infoData["FPUnlockMarine"], out marineUnlockCost);
 
                 if (TextToInt21)
-                    GameplayConstants.FreeplayMarineUnlockCost = TattooCostReal8;
+                    GameplayConstants.FreeplayMarineUnlockCost = marineUnlockCost;
 
-                bool TextToInt22 = int.TryParse((string)infoData["FPUnlockSkull"], out TattooCostReal9);
+                bool TextToInt22 = int.TryParse((string)infoData["FPUnlockSkull"], out skullUnlockCost);
 
                 if (TextToInt22)
-                    GameplayConstants.FreeplaySkullUnlockCost = TattooCostReal9;
+                    GameplayConstants.FreeplaySkullUnlockCost = skullUnlockCost;
 
-                bool TextToInt23 = int.TryParse((string)infoData["FPUnlockTribal"], out TattooCostReal10);
+                bool TextToInt23 = int.TryParse((string)infoData["FPUnlockTribal"], out tribalUnlockCost);
 
                 if (TextToInt23)
-                    GameplayConstants.FreeplayTribalUnlockCost = TattooCostReal10;
+                    GameplayConstants.FreeplayTribalUnlockCost = tribalUnlockCost;
 
-                bool TextToInt24 = int.TryParse((string)infoData["FPUnlockValue"], out TattooCostReal11);
+                bool TextToInt24 = int.TryParse((string)infoData["FPUnlockValue"], out freeplayUnlockCost);
 
                 if (TextToInt24)
-                    GameplayConstants.FreeplayUnlockCost = TattooCostReal11;
+                    GameplayConstants.FreeplayUnlockCost = freeplayUnlockCost;
 
                 Debug.Log("TattooCosts Init");
 
                 // The rating-incentive switch changes only when the key parses. Exactly 1 turns it
                 // on, and any other integer turns it off.
-                int pushInt0 = 1;
-				if( int.TryParse((string)infoData["IncentivizedRating"], out pushInt0) )
+                int incentivizedRating = 1;
+				if( int.TryParse((string)infoData["IncentivizedRating"], out incentivizedRating) )
 				{
-					GameConstants.bIncentivizedRatingActive = (pushInt0==1);
+					GameConstants.bIncentivizedRatingActive = (incentivizedRating==1);
 					Debug.Log("Incentive Rating Active: " + GameConstants.bIncentivizedRatingActive);
 				}
 
