@@ -26,9 +26,8 @@ public class FetchInterstitialLinkData : MonoBehaviour
         // is opened.
         if (req.error == null)
         {
-            string ourJson = req.text;
             //To parse the received response, SimpleJSON is used as follows
-            JSONNode rawJson = JSON.Parse(ourJson);
+            JSONNode rawJson = JSON.Parse(req.text);
 
             JSONNode jsonData = rawJson["result"];
             if (jsonData != null)
@@ -45,8 +44,7 @@ public class FetchInterstitialLinkData : MonoBehaviour
                 {
                     // The value is cast to string before parsing, so a numeric JSON value and a
                     // quoted value are handled the same way.
-                    bool getVal = int.TryParse((string)jsonData["interstitial_timer"], out interstitialTimer);
-                    if (getVal)
+                    if (int.TryParse((string)jsonData["interstitial_timer"], out interstitialTimer))
                         GameConstants.interstitialTimer = interstitialTimer;
                 }
 
@@ -54,8 +52,7 @@ public class FetchInterstitialLinkData : MonoBehaviour
 
                 if (jsonData["interstitial_freq"] != null)
                 {
-                    bool getVal = int.TryParse((string)jsonData["interstitial_freq"], out interstitialFreq);
-                    if (getVal)
+                    if (int.TryParse((string)jsonData["interstitial_freq"], out interstitialFreq))
                         GameConstants.interstitialFreq = interstitialFreq;
                 }
 
@@ -64,95 +61,69 @@ public class FetchInterstitialLinkData : MonoBehaviour
                 float extraColorsPunishValue = GameplayConstants.extraColorsPunishValue;
 
                 // The server sends a dotted decimal such as "1.5", read the same on every device.
-                bool TextToFloat1 = float.TryParse((string)infoData["extraColorsPunishValue"], NumberStyles.Float, CultureInfo.InvariantCulture, out extraColorsPunishValue);
-
-                if (TextToFloat1)
+                if (float.TryParse((string)infoData["extraColorsPunishValue"], NumberStyles.Float, CultureInfo.InvariantCulture, out extraColorsPunishValue))
                     GameplayConstants.extraColorsPunishValue = extraColorsPunishValue;
 
                 // Star thresholds for pages 02 to 13 all follow one pattern: a key that is missing
                 // or not numeric leaves the existing threshold untouched.
                 int starCountForPage02 = GameConstants.StarCountForPage02;
 
-                bool TextToInt2 = int.TryParse((string)infoData["StarCountForPage02"], out starCountForPage02);
-
-                if (TextToInt2)
+                if (int.TryParse((string)infoData["StarCountForPage02"], out starCountForPage02))
                     GameConstants.StarCountForPage02 = starCountForPage02;
 
                 int starCountForPage03 = GameConstants.StarCountForPage03;
 
-                bool TextToInt3 = int.TryParse((string)infoData["StarCountForPage03"], out starCountForPage03);
-
-                if (TextToInt3)
+                if (int.TryParse((string)infoData["StarCountForPage03"], out starCountForPage03))
                     GameConstants.StarCountForPage03 = starCountForPage03;
 
                 int starCountForPage04 = GameConstants.StarCountForPage04;
 
-                bool TextToInt4 = int.TryParse((string)infoData["StarCountForPage04"], out starCountForPage04);
-
-                if (TextToInt4)
+                if (int.TryParse((string)infoData["StarCountForPage04"], out starCountForPage04))
                     GameConstants.StarCountForPage04 = starCountForPage04;
 
                 int starCountForPage05 = GameConstants.StarCountForPage05;
 
-                bool TextToInt5 = int.TryParse((string)infoData["StarCountForPage05"], out starCountForPage05);
-
-                if (TextToInt5)
+                if (int.TryParse((string)infoData["StarCountForPage05"], out starCountForPage05))
                     GameConstants.StarCountForPage05 = starCountForPage05;
 
                 int starCountForPage06 = GameConstants.StarCountForPage06;
 
-                bool TextToInt6 = int.TryParse((string)infoData["StarCountForPage06"], out starCountForPage06);
-
-                if (TextToInt6)
+                if (int.TryParse((string)infoData["StarCountForPage06"], out starCountForPage06))
                     GameConstants.StarCountForPage06 = starCountForPage06;
 
                 int starCountForPage07 = GameConstants.StarCountForPage07;
 
-                bool TextToInt7 = int.TryParse((string)infoData["StarCountForPage07"], out starCountForPage07);
-
-                if (TextToInt7)
+                if (int.TryParse((string)infoData["StarCountForPage07"], out starCountForPage07))
                     GameConstants.StarCountForPage07 = starCountForPage07;
 
                 int starCountForPage08 = GameConstants.StarCountForPage08;
 
-                bool TextToInt8 = int.TryParse((string)infoData["StarCountForPage08"], out starCountForPage08);
-
-                if (TextToInt8)
+                if (int.TryParse((string)infoData["StarCountForPage08"], out starCountForPage08))
                     GameConstants.StarCountForPage08 = starCountForPage08;
 
                 int starCountForPage09 = GameConstants.StarCountForPage09;
 
-                bool TextToInt9 = int.TryParse((string)infoData["StarCountForPage09"], out starCountForPage09);
-
-                if (TextToInt9)
+                if (int.TryParse((string)infoData["StarCountForPage09"], out starCountForPage09))
                     GameConstants.StarCountForPage09 = starCountForPage09;
 
                 int starCountForPage10 = GameConstants.StarCountForPage10;
 
-                bool TextToInt10 = int.TryParse((string)infoData["StarCountForPage10"], out starCountForPage10);
-
-                if (TextToInt10)
+                if (int.TryParse((string)infoData["StarCountForPage10"], out starCountForPage10))
                     GameConstants.StarCountForPage10 = starCountForPage10;
 
                 int starCountForPage11 = GameConstants.StarCountForPage11;
 
-                bool TextToInt11 = int.TryParse((string)infoData["StarCountForPage11"], out starCountForPage11);
-
-                if (TextToInt11)
+                if (int.TryParse((string)infoData["StarCountForPage11"], out starCountForPage11))
                     GameConstants.StarCountForPage11 = starCountForPage11;
 
                 int starCountForPage12 = GameConstants.StarCountForPage12;
 
-                bool TextToInt12 = int.TryParse((string)infoData["StarCountForPage12"], out starCountForPage12);
-
-                if (TextToInt12)
+                if (int.TryParse((string)infoData["StarCountForPage12"], out starCountForPage12))
                     GameConstants.StarCountForPage12 = starCountForPage12;
 
                 int starCountForPage13 = GameConstants.StarCountForPage13;
 
-                bool TextToInt13 = int.TryParse((string)infoData["StarCountForPage13"], out starCountForPage13);
-
-                if (TextToInt13)
+                if (int.TryParse((string)infoData["StarCountForPage13"], out starCountForPage13))
                     GameConstants.StarCountForPage13 = starCountForPage13;
 
                 /* FREE PLAY COSTS */
@@ -168,59 +139,37 @@ public class FetchInterstitialLinkData : MonoBehaviour
                 int tribalUnlockCost = GameplayConstants.FreeplayTribalUnlockCost;
                 int freeplayUnlockCost = GameplayConstants.FreeplayUnlockCost;
 
-                bool TextToInt14 = int.TryParse((string)infoData["FPUnlockAnimal"], out animalUnlockCost);
-
-                if (TextToInt14)
+                if (int.TryParse((string)infoData["FPUnlockAnimal"], out animalUnlockCost))
                     GameplayConstants.FreeplayAnimalUnlockCost = animalUnlockCost;
 
-                bool TextToInt15 = int.TryParse((string)infoData["FPUnlockBird"], out birdUnlockCost);
-
-                if (TextToInt15)
+                if (int.TryParse((string)infoData["FPUnlockBird"], out birdUnlockCost))
                     GameplayConstants.FreeplayBirdUnlockCost = birdUnlockCost;
 
-                bool TextToInt16 = int.TryParse((string)infoData["FPUnlockButterfly"], out butterflyUnlockCost);
-
-                if (TextToInt16)
+                if (int.TryParse((string)infoData["FPUnlockButterfly"], out butterflyUnlockCost))
                     GameplayConstants.FreeplayButterflyUnlockCost = butterflyUnlockCost;
 
-                bool TextToInt17 = int.TryParse((string)infoData["FPUnlockFantasy"], out fantasyUnlockCost);
-
-                if (TextToInt17)
+                if (int.TryParse((string)infoData["FPUnlockFantasy"], out fantasyUnlockCost))
                     GameplayConstants.FreeplayFantasyUnlockCost = fantasyUnlockCost;
 
-                bool TextToInt18 = int.TryParse((string)infoData["FPUnlockFlower"], out flowerUnlockCost);
-
-                if (TextToInt18)
+                if (int.TryParse((string)infoData["FPUnlockFlower"], out flowerUnlockCost))
                     GameplayConstants.FreeplayFlowerUnlockCost = flowerUnlockCost;
 
-                bool TextToInt19 = int.TryParse((string)infoData["FPUnlockGeometry"], out geometryUnlockCost);
-
-                if (TextToInt19)
+                if (int.TryParse((string)infoData["FPUnlockGeometry"], out geometryUnlockCost))
                     GameplayConstants.FreeplayGeometryUnlockCost = geometryUnlockCost;
 
-                bool TextToInt20 = int.TryParse((string)infoData["FPUnlockHeart"], out heartUnlockCost);
-
-                if (TextToInt20)
+                if (int.TryParse((string)infoData["FPUnlockHeart"], out heartUnlockCost))
                     GameplayConstants.FreeplayHeartUnlockCost = heartUnlockCost;
 
-                bool TextToInt21 = int.TryParse((string)infoData["FPUnlockMarine"], out marineUnlockCost);
-
-                if (TextToInt21)
+                if (int.TryParse((string)infoData["FPUnlockMarine"], out marineUnlockCost))
                     GameplayConstants.FreeplayMarineUnlockCost = marineUnlockCost;
 
-                bool TextToInt22 = int.TryParse((string)infoData["FPUnlockSkull"], out skullUnlockCost);
-
-                if (TextToInt22)
+                if (int.TryParse((string)infoData["FPUnlockSkull"], out skullUnlockCost))
                     GameplayConstants.FreeplaySkullUnlockCost = skullUnlockCost;
 
-                bool TextToInt23 = int.TryParse((string)infoData["FPUnlockTribal"], out tribalUnlockCost);
-
-                if (TextToInt23)
+                if (int.TryParse((string)infoData["FPUnlockTribal"], out tribalUnlockCost))
                     GameplayConstants.FreeplayTribalUnlockCost = tribalUnlockCost;
 
-                bool TextToInt24 = int.TryParse((string)infoData["FPUnlockValue"], out freeplayUnlockCost);
-
-                if (TextToInt24)
+                if (int.TryParse((string)infoData["FPUnlockValue"], out freeplayUnlockCost))
                     GameplayConstants.FreeplayUnlockCost = freeplayUnlockCost;
 
                 Debug.Log("TattooCosts Init");
