@@ -29,43 +29,43 @@ public class Feedback : MonoBehaviour
 	void Start ()
 	{ 
 		gender.ClearOptions();		
-		List<Dropdown.OptionData> options1 = new List<Dropdown.OptionData>();
-		Dropdown.OptionData optionData1 = new Dropdown.OptionData();
-		optionData1.text = "Boy";
-		Dropdown.OptionData optionData2 = new Dropdown.OptionData();
-		optionData2.text = "Girl";
-		Dropdown.OptionData optionData3 = new Dropdown.OptionData();
-		optionData3.text = "<CHOOSE>";
+		List<Dropdown.OptionData> genderOptions = new List<Dropdown.OptionData>();
+		Dropdown.OptionData boyOption = new Dropdown.OptionData();
+		boyOption.text = "Boy";
+		Dropdown.OptionData girlOption = new Dropdown.OptionData();
+		girlOption.text = "Girl";
+		Dropdown.OptionData chooseOption = new Dropdown.OptionData();
+		chooseOption.text = "<CHOOSE>";
 		gender.transform.GetChild(0).GetComponent<Text>().text = "I am a";
 		// Both dropdowns put "<CHOOSE>" at index 0, so 0 means no choice. GetAge and GetGender
 		// depend on this exact order: gender 1 is Girl ("F") and 2 is Boy ("M"). Reordering the
 		// options changes what is sent.
-		options1.Add(optionData3);
-		options1.Add(optionData2);
-		options1.Add(optionData1);
+		genderOptions.Add(chooseOption);
+		genderOptions.Add(girlOption);
+		genderOptions.Add(boyOption);
 		gender.value = 0;
-		gender.AddOptions(options1);
+		gender.AddOptions(genderOptions);
 		gender.RefreshShownValue();
 
 
 		age.ClearOptions();
-		List<Dropdown.OptionData> options2 = new List<Dropdown.OptionData>();
-		Dropdown.OptionData optionData4 = new Dropdown.OptionData();
-		optionData4.text = "Below 13";
-		Dropdown.OptionData optionData5 = new Dropdown.OptionData();
-		optionData5.text = "13 - 16";
-		Dropdown.OptionData optionData6 = new Dropdown.OptionData();
-		optionData6.text = "17 - 20";
-		Dropdown.OptionData optionData7 = new Dropdown.OptionData();
-		optionData7.text = "21 and above";
+		List<Dropdown.OptionData> ageOptions = new List<Dropdown.OptionData>();
+		Dropdown.OptionData below13Option = new Dropdown.OptionData();
+		below13Option.text = "Below 13";
+		Dropdown.OptionData age13To16Option = new Dropdown.OptionData();
+		age13To16Option.text = "13 - 16";
+		Dropdown.OptionData age17To20Option = new Dropdown.OptionData();
+		age17To20Option.text = "17 - 20";
+		Dropdown.OptionData age21AndAboveOption = new Dropdown.OptionData();
+		age21AndAboveOption.text = "21 and above";
 		age.transform.GetChild(0).GetComponent<Text>().text = "My age group is";
-		options2.Add(optionData3);
-		options2.Add(optionData4);
-		options2.Add(optionData5);
-		options2.Add(optionData6);
-		options2.Add(optionData7);
+		ageOptions.Add(chooseOption);
+		ageOptions.Add(below13Option);
+		ageOptions.Add(age13To16Option);
+		ageOptions.Add(age17To20Option);
+		ageOptions.Add(age21AndAboveOption);
 		age.value = 0;
-		age.AddOptions(options2);
+		age.AddOptions(ageOptions);
 		age.RefreshShownValue();
 	}
 
@@ -144,8 +144,7 @@ public class Feedback : MonoBehaviour
 		form.AddField("gender", GetGender());
 		form.AddField("v", "2.4");
         form.AddField("device", SystemInfo.deviceModel);
-		WWW w = new WWW(uploadurl, form);
-		StartCoroutine(startupdating(w));
+		StartCoroutine(startupdating(new WWW(uploadurl, form)));
 		Debug.Log ("Ending Feedback");
 	}
 
