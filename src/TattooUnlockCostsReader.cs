@@ -115,7 +115,7 @@ public class TattooUnlockCostsReader : MonoBehaviour
 	{
 		Debug.Log("Tattoo Costs loaded");
 
-		int n = 0;
+		int entryNumber = 0;
 		dynamicCosts = jsonDataNode;
 		// One buffer serves every category. Each assignment below stores a copy of its values in
 		// PlayerPrefs, so the categories keep their own costs. Its size is taken from the Animal
@@ -191,63 +191,63 @@ public class TattooUnlockCostsReader : MonoBehaviour
 		descriptor = "AnimalVideoCost";
 
 		for (int i = 0; i < GameplayConstants.AnimalVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.AnimalVideoCosts = tempCost;
 
 		descriptor = "BirdVideoCost";
 
 		for (int i = 0; i < GameplayConstants.BirdVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.BirdVideoCosts = tempCost;
 
 		descriptor = "ButterflyVideoCost";
 
 		for (int i = 0; i < GameplayConstants.ButterflyVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.ButterflyVideoCosts = tempCost;
 
 		descriptor = "FantasyVideoCost";
 
 		for (int i = 0; i < GameplayConstants.FantasyVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.FantasyVideoCosts = tempCost;
 
 		descriptor = "FlowerVideoCost";
 
 		for (int i = 0; i < GameplayConstants.FlowerVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.FlowerVideoCosts = tempCost;
 
 		descriptor = "GeometryVideoCost";
 
 		for (int i = 0; i < GameplayConstants.GeometryVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.GeometryVideoCosts = tempCost;
 
 		descriptor = "HeartVideoCost";
 
 		for (int i = 0; i < GameplayConstants.HeartVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.HeartVideoCosts = tempCost;
 
@@ -256,27 +256,27 @@ public class TattooUnlockCostsReader : MonoBehaviour
 		descriptor = "MarineLifeVideoCost";
 
 		for (int i = 0; i < GameplayConstants.MarineVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.MarineVideoCosts = tempCost;
 
 		descriptor = "SkullVideoCost";
 
 		for (int i = 0; i < GameplayConstants.SkullVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.SkullVideoCosts = tempCost;
 
 		descriptor = "TribalVideoCost";
 
 		for (int i = 0; i < GameplayConstants.TribalVideoCosts.Length; i++) {
-			n = i + 1;
-			string abc = string.Format("{0:00}", n);
-			tempCost [i] = dynamicCosts[descriptor][abc].AsInt;
+			entryNumber = i + 1;
+			string entryKey = string.Format("{0:00}", entryNumber);
+			tempCost [i] = dynamicCosts[descriptor][entryKey].AsInt;
 		}
 		GameplayConstants.TribalVideoCosts = tempCost;
 
