@@ -13,7 +13,7 @@ public class Initializer : MonoBehaviour
 	private bool isNewCustomerDataAvailable;
 
 
-    private bool bFilesMoved;
+    private bool bFilesMissing;
 
     /// <summary>
     /// Overwrites every language file of customer data and details, plus the unlock costs, in
@@ -92,14 +92,14 @@ public class Initializer : MonoBehaviour
 
 		// The French file is used as a marker for the whole copy. If it is absent, the bundled
 		// files have never been written to storage.
-		bFilesMoved = !File.Exists(Application.persistentDataPath + "/std_customer_data_french");
+		bFilesMissing = !File.Exists(Application.persistentDataPath + "/std_customer_data_french");
 	}
 
 	void Start ()
 	{
         // A copy is needed on first play, when the files are missing, or when newer data was
         // flagged by either version check.
-        if (!GameplayConstants.isNotFirstPlay || bFilesMoved || isNewCustomerDataAvailable)
+        if (!GameplayConstants.isNotFirstPlay || bFilesMissing || isNewCustomerDataAvailable)
         {
             resetDataFiles();
         }
