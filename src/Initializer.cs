@@ -201,8 +201,7 @@ public class Initializer : MonoBehaviour
 		yield return req;
 
 		if (req.error == null){
-			string responseText = req.text;
-			JSONNode rootNodes = JSON.Parse (responseText);
+			JSONNode rootNodes = JSON.Parse (req.text);
 			var resultsNodes = rootNodes ["result"];
 			if (resultsNodes != null) {
 				var extrasNodes = resultsNodes ["extras"];
@@ -243,8 +242,7 @@ public class Initializer : MonoBehaviour
 	{
 		if (ScenesManager.IsScene (GameScenes.Intro) && GameConstants.isStorySeen == false) {
 			Debug.Log ("New User");
-			string name = "New User";
-			GAHelper.LogEvent (name, "TriggeredOnNew");
+			GAHelper.LogEvent ("New User", "TriggeredOnNew");
 		} 
 	}
 
@@ -254,26 +252,16 @@ public class Initializer : MonoBehaviour
 	/// </summary>
 	void LockTattoos ()
 	{
-		bool[] animalTs = new bool[10];
-		GameplayConstants.AnimalLocked = animalTs;
-		bool[] birdTs = new bool[10];
-		GameplayConstants.BirdLocked = birdTs;
-		bool[] butterflyTs = new bool[10];
-		GameplayConstants.ButterflyLocked = butterflyTs;
-		bool[] fantasyTs = new bool[10];
-		GameplayConstants.FantasyLocked = fantasyTs;
-		bool[] flowerTs = new bool[10];
-		GameplayConstants.FlowerLocked = flowerTs;
-		bool[] geometryTs = new bool[10];
-		GameplayConstants.GeometryLocked = geometryTs;
-		bool[] heartTs = new bool[10];
-		GameplayConstants.HeartLocked = heartTs;
-		bool[] marineTs = new bool[10];
-		GameplayConstants.MarineLocked = marineTs;
-		bool[] skullTs = new bool[10];
-		GameplayConstants.SkullLocked = skullTs;
-		bool[] tribalTs = new bool[10];
-		GameplayConstants.TribalLocked = tribalTs;
+		GameplayConstants.AnimalLocked = new bool[10];
+		GameplayConstants.BirdLocked = new bool[10];
+		GameplayConstants.ButterflyLocked = new bool[10];
+		GameplayConstants.FantasyLocked = new bool[10];
+		GameplayConstants.FlowerLocked = new bool[10];
+		GameplayConstants.GeometryLocked = new bool[10];
+		GameplayConstants.HeartLocked = new bool[10];
+		GameplayConstants.MarineLocked = new bool[10];
+		GameplayConstants.SkullLocked = new bool[10];
+		GameplayConstants.TribalLocked = new bool[10];
 
 
 	}
