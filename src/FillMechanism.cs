@@ -101,8 +101,7 @@ public class FillMechanism : MonoBehaviour
                 // A palette's list is created on first use, so the lookup below always finds a
                 // key.
                 if (!GameplayConstants.currentColorsUsed.ContainsKey(GameplayConstants.currentPalette)) {
-                    List<string> colorsUsedperpaletteTemp = new List<string>();
-                    GameplayConstants.currentColorsUsed.Add(GameplayConstants.currentPalette, colorsUsedperpaletteTemp);
+                    GameplayConstants.currentColorsUsed.Add(GameplayConstants.currentPalette, new List<string>());
                 }
 
                 if (GameplayConstants.currentColorsUsed.ContainsKey(GameplayConstants.currentPalette)) {
@@ -119,9 +118,9 @@ public class FillMechanism : MonoBehaviour
                 // four more seeds 8 pixels left, right, up and down are tried in turn, stopping at
                 // the first one that fills, so a tap that lands on a thin outline can still colour
                 // the area next to it.
-                int checker = FloodFiller.RevisedQueueFloodFill(myImage, (int)pixelPos.x, (int)pixelPos.y, GameplayConstants.currentColor, false);
+                int fillResult = FloodFiller.RevisedQueueFloodFill(myImage, (int)pixelPos.x, (int)pixelPos.y, GameplayConstants.currentColor, false);
 
-                if (checker == 0 && FloodFiller.RevisedQueueFloodFill(myImage, (int)pixelPos.x + 8, (int)pixelPos.y, GameplayConstants.currentColor, false) == 0 &&
+                if (fillResult == 0 && FloodFiller.RevisedQueueFloodFill(myImage, (int)pixelPos.x + 8, (int)pixelPos.y, GameplayConstants.currentColor, false) == 0 &&
                     FloodFiller.RevisedQueueFloodFill(myImage, (int)pixelPos.x - 8, (int)pixelPos.y, GameplayConstants.currentColor, false) == 0 &&
                     FloodFiller.RevisedQueueFloodFill(myImage, (int)pixelPos.x, (int)pixelPos.y + 8, GameplayConstants.currentColor, false)== 0 &&
                     FloodFiller.RevisedQueueFloodFill(myImage, (int)pixelPos.x, (int)pixelPos.y - 8, GameplayConstants.currentColor, false) == 0) {
@@ -197,8 +196,7 @@ public class FillMechanism : MonoBehaviour
                 pixelPos.y *= myImage.height;
 
                 if (!GameplayConstants.currentColorsUsed.ContainsKey(GameplayConstants.currentPalette)) {
-                    List<string> colorsUsedperpaletteTemp = new List<string>();
-                    GameplayConstants.currentColorsUsed.Add(GameplayConstants.currentPalette, colorsUsedperpaletteTemp);
+                    GameplayConstants.currentColorsUsed.Add(GameplayConstants.currentPalette, new List<string>());
                 }
 
                 if (GameplayConstants.currentColorsUsed.ContainsKey(GameplayConstants.currentPalette)) {
