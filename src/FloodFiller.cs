@@ -82,7 +82,7 @@ public static class FloodFiller {
             return -1;
         }
 
-        bool colorPickReachEdge = false;  //To use in conjuction with border pixels
+        bool anyRunFilled = false;  //To use in conjuction with border pixels
 
         //Create a queue of the pixels we need to color and determine adjacent pixels until we have hit the edge
         Queue<Point> pixels = new Queue<Point>();
@@ -97,7 +97,7 @@ public static class FloodFiller {
                     //On flood completion level, when the drawing part is all complete, if any pixels with an Alpha of 0 or 255 still remains, it means there is a part of the texture that is uncolored
                     if (cols[currentPixel.x + (currentPixel.y * w)].a == 0 || cols[currentPixel.x + (currentPixel.y * w)].a == 255) {
 
-                        colorPickReachEdge = true;
+                        anyRunFilled = true;
 
                         Point temp = currentPixel;  //Save the current pixel in a temporary var temp
 
@@ -144,7 +144,7 @@ public static class FloodFiller {
         targetTex.SetPixels32(cols); //Update final targetTex with cols, which is the new colors
         // The pixels are uploaded to the GPU once, after the whole fill.
         targetTex.Apply();
-        if (colorPickReachEdge) {
+        if (anyRunFilled) {
             return 1;
         }
         return 0;
@@ -172,16 +172,16 @@ public static class FloodFiller {
     public static Dictionary<int, List<string>> FinalColorsUsed() {
         // Palettes are grouped from slots 0 to colorIndexer. Slots cleared to -1, for colours that
         // were fully painted over, are skipped.
-        Dictionary<int, List<string>> colorPaletteArray = new Dictionary<int, List<string>>();
+        Dictionary<int, List<string>> colorsByPalette = new Dictionary<int, List<string>>();
 
         for (int i = 0; i < colorIndexer; i++) {
             if (colorPalettes[i] >= 0) {
-                if (!colorPaletteArray.ContainsKey(colorPalettes[i])) {  //if the dictionary data doesn't contain the key=palette value
+                if (!colorsByPalette.ContainsKey(colorPalettes[i])) {  //if the dictionary data doesn't contain the key=palette value
                     List<string> dummyColorList = new List<string>() { colorStringIds[i] };  //Create a new list with this color as the data. I do this because we are unable to do an .add on a dictionary
-                    colorPaletteArray.Add(colorPalettes[i], dummyColorList);  //the dictionary will store the key:palette value and list of colors used based on the index
+                    colorsByPalette.Add(colorPalettes[i], dummyColorList);  //the dictionary will store the key:palette value and list of colors used based on the index
                 }
                 else {  //if the dictionary already stores the value
-                    colorPaletteArray[colorPalettes[i]].Add(colorStringIds[i]);  //use this as the list that will be added to
+                    colorsByPalette[colorPalettes[i]].Add(colorStringIds[i]);  //use this as the list that will be added to
                 }
             }
         }
@@ -190,7 +190,7 @@ public static class FloodFiller {
         // per drawing.
         ResetData();  //This will reset the multi color entry data and color palette data as well
 
-        return colorPaletteArray;  //return dictionary file
+        return colorsByPalette;  //return dictionary file
     }
 
     public static Dictionary<Color, int> GetMultipleColorEntries() {
