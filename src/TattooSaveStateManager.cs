@@ -14,10 +14,10 @@ public class TattooSaveStateManager : MonoBehaviour {
 	//Call this function to save the state of the tattoo
 	public static void SaveState(Renderer tattooPlane, CustomerSaveData saveDataManager)
 	{	
-		Texture2D tattooText = (tattooPlane.material.mainTexture as Texture2D);
+		Texture2D tattooTexture = (tattooPlane.material.mainTexture as Texture2D);
 		
 		// i enter it to this byte variable
-		byte[] bytes = tattooText.EncodeToPNG();
+		byte[] bytes = tattooTexture.EncodeToPNG();
 
 		// IDs are padded to two digits: customer 7 gives save_customer07.ftds, and 123 stays 123.
 		// Load, delete and exists must build the same name.
@@ -59,10 +59,10 @@ public class TattooSaveStateManager : MonoBehaviour {
 	{	
 		// The freestyle file name is the category name followed by the unpadded tattoo id, so
 		// tattoo 5 gives the category name plus 5.ftds.
-		Texture2D tattooText = (tattooPlane.material.mainTexture as Texture2D);
+		Texture2D tattooTexture = (tattooPlane.material.mainTexture as Texture2D);
 		
 		// i enter it to this byte variable
-		byte[] bytes = tattooText.EncodeToPNG();
+		byte[] bytes = tattooTexture.EncodeToPNG();
 		
 		// Save the picture 
 		File.WriteAllBytes(Application.persistentDataPath + "/" + ctgry.ToString() 
