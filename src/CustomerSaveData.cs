@@ -21,8 +21,7 @@ public class CustomerSaveData : MonoBehaviour {
         public TattooCategories LoadTattooCategory(int customerID) {
 			int ctgry = PlayerPrefs.GetInt("SavedTattooCategory_" + customerID.ToString());
 			// An unsaved key loads as 0 and is cast to the enum member with value 0.
-			TattooCategories categoryVal = (TattooCategories)ctgry;
-            return categoryVal;
+            return (TattooCategories)ctgry;
         }
 
     //Tattoo Transform Related
