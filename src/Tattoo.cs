@@ -26,10 +26,9 @@ public class Tattoo {
 			subCategoryID = 1;
 		else
 			subCategoryID = id;
-		string tmp = string.Format("{0:00}", id);
-		string path = "Tattoos/"+ctgry+"/"+ctgry+tmp;
-		Texture d = Resources.Load(path) as Texture; 
-		SetImage(d); 
+		string paddedID = string.Format("{0:00}", id);
+		string path = "Tattoos/"+ctgry+"/"+ctgry+paddedID;
+		SetImage(Resources.Load(path) as Texture); 
 	}
 
 	public Tattoo(Texture tattooTexture, TattooCategories ctgry, int id = 0)
