@@ -7,9 +7,7 @@ public class FetchTxtDataFileName : MonoBehaviour {
 	/// unknown body part logs an error and yields just the category plus "_Data".
 	/// </summary>
 	public static string FetchFileName(CustomerGender gender,BodyPartCategories bodyPart,TattooCategories ctgry){
-		string key = string.Empty;
-		key = Gender_Body (bodyPart,gender) + ctgry + "_Data";
-		return key;
+		return Gender_Body (bodyPart,gender) + ctgry + "_Data";
 	}
 
 	static string Gender_Body(BodyPartCategories body,CustomerGender gender){
