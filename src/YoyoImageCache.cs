@@ -9,7 +9,7 @@ using SimpleJSON;
 /// </summary>
 public class YoyoImageCache : MonoBehaviour
 {
-	private string oldUrl;
+	private string previousCampaign;
 	private string url = GameConstants.interstitialLink;
 	public static WWW wwwUrl;
 	public static bool bUrlLoaded;
@@ -30,7 +30,7 @@ public class YoyoImageCache : MonoBehaviour
 		yield return req;
 		
 		if (req.error == null) {
-			oldUrl = campaign;
+			previousCampaign = campaign;
 			
 			String jsonString = req.text;
 			JSONNode values = JSON.Parse(jsonString);
@@ -75,7 +75,7 @@ public class YoyoImageCache : MonoBehaviour
 				yield return req;
 				
 				if (req.error == null) {
-					oldUrl = campaign;
+					previousCampaign = campaign;
 					
 					String jsonString = req.text;
 					JSONNode values = JSON.Parse(jsonString);
