@@ -19,7 +19,7 @@ public class GameplayManager : MonoBehaviour
 
 	private YoyoImageCache yoyoCache;
 	public RawImage yoyoImage;
-	private int custVal;
+	private int customerIndex;
 
 	/// <summary>
 	/// Clearing here stops colours from the previous session from reaching CalculateScores when the
@@ -41,14 +41,14 @@ public class GameplayManager : MonoBehaviour
 		AdMaker.ToggleBanner (false);
 		
 		if (GameplayConstants.currentGameMode == GameModes.CustomerMode) {
-			// custVal is kept because CalculateScores later reads allCustomers[custVal] for the
+			// customerIndex is kept because CalculateScores later reads allCustomers[customerIndex] for the
 			// description type. Start must therefore run before scoring.
-			custVal = GameplayConstants.currentCustomerID - 1;
-			bodyManage.SetBody (GameplayConstants.allCustomers [custVal].bodCat, GameplayConstants.allCustomers [custVal].ethnic, GameplayConstants.allCustomers [custVal].gender);
+			customerIndex = GameplayConstants.currentCustomerID - 1;
+			bodyManage.SetBody (GameplayConstants.allCustomers [customerIndex].bodCat, GameplayConstants.allCustomers [customerIndex].ethnic, GameplayConstants.allCustomers [customerIndex].gender);
 		} else
 		{
-			custVal = GameplayConstants.currentFreeplayBodyID;
-			bodyManage.SetBody (GameplayConstants.allCustomers [custVal].bodCat, GameplayConstants.allCustomers [custVal].ethnic, GameplayConstants.allCustomers [custVal].gender);
+			customerIndex = GameplayConstants.currentFreeplayBodyID;
+			bodyManage.SetBody (GameplayConstants.allCustomers [customerIndex].bodCat, GameplayConstants.allCustomers [customerIndex].ethnic, GameplayConstants.allCustomers [customerIndex].gender);
 		}
 	}
 
@@ -83,7 +83,7 @@ public class GameplayManager : MonoBehaviour
 		// The flood fill's result becomes the session's palette-to-colour-ID map before any
 		// scoring runs.
 		GameplayConstants.currentColorsUsed = FloodFiller.FinalColorsUsed ();
-		if (GameplayConstants.allCustomers [custVal].bIsDescriptionVisual) {
+		if (GameplayConstants.allCustomers [customerIndex].bIsDescriptionVisual) {
 			scoreCalculator.CalculateStars (GameplayConstants.currentTattoo.GetTattooCategory (), GameplayConstants.currentTattoo.subCategoryID, GameplayConstants.currentColorsUsed);
 		} else {
 			// Text descriptions are scored against the set of palettes touched. Only keys 1 to 10
