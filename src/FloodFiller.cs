@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public static class FloodFiller {
 
     //Variables
-    public static Color tarGetCol;
+    public static Color targetColor;
     /// <summary>
     /// The counter and index dictionaries are keyed by colour and track how many areas currently
     /// hold each colour. The two parallel arrays, indexed through colorIndexer, hold each colour's
@@ -75,7 +75,7 @@ public static class FloodFiller {
         }
 
         // The clicked colour is kept so that other scripts can read it.
-        tarGetCol = sourceCol;
+        targetColor = sourceCol;
 
         //If target color and replace color are the same, there is no reason to continue with the algorithm
         if (sourceCol == replaceColor || (sourceCol32.r == replaceColor32.r && sourceCol32.g == replaceColor32.g && sourceCol32.b == replaceColor32.b && sourceCol32.a == replaceColor32.a)) {

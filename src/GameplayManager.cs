@@ -41,8 +41,8 @@ public class GameplayManager : MonoBehaviour
 		AdMaker.ToggleBanner (false);
 		
 		if (GameplayConstants.currentGameMode == GameModes.CustomerMode) {
-			// customerIndex is kept because CalculateScores later reads allCustomers[customerIndex] for the
-			// description type. Start must therefore run before scoring.
+			// customerIndex is kept because CalculateScores later reads allCustomers[customerIndex] for
+			// the description type. Start must therefore run before scoring.
 			customerIndex = GameplayConstants.currentCustomerID - 1;
 			bodyManage.SetBody (GameplayConstants.allCustomers [customerIndex].bodCat, GameplayConstants.allCustomers [customerIndex].ethnic, GameplayConstants.allCustomers [customerIndex].gender);
 		} else

@@ -264,8 +264,7 @@ public class TattooLockManager : MonoBehaviour {
 	/// <summary>
 	/// Credits one watched ad to the tattoo last chosen in DisplayLockPopup. The remaining count
 	/// never goes below 0. Reaching 0 unlocks the tattoo, and so does a reward that arrives when
-	/// the count is already 0. The unlock event is logged on every call, even when videos are still
-	/// left.
+	/// the count is already 0. The unlock event is logged only when the count ends at 0.
 	/// </summary>
 	public static void RecieveVideoRewardTattooUnlock(){
 		int[] videosRemain;
